@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Graphics;
+using Android.Support.V4.Widget;
+using Android.Views;
+using Android.Widget;
+using WK2014.BL.Managers;
+using System.Threading.Tasks;
+using WK2014;
+using WK2014.DAL;
+using WK2014.BL;
+
+
+namespace wk2014.droid
+
+{
+    /// <summary>
+    /// News list with pull-to-refresh; a placeholder banner entry sits at position 4.
+    /// </summary>
+    public class NewsFragment : Android.Support.V4.App.Fragment
+    {
+        public Context context;
+        ListView listView;
+        Typeface typeface;
+        List<RSSEntry> items;
+        View view;
+
+        
+
+
+        public NewsFragment(Context context, Typeface typeface)
+            : base()
+        {
+            this.context = context;
+            this.typeface = typeface;
+        }
+        public override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+        }
+
+        private void initActivity()
+        {
+            SwipeRefreshLayout refresher = view.FindViewById<SwipeRefreshLayout>(Resource.Id.refresher);
+            refresher.SetColorScheme(Resource.Color.orange, Resource.Color.darkblue, Resource.Color.lightblue, Resource.Color.white);
+            // The spinner stops as soon as RefreshLive returns, which happens right after it
+            // starts the update, not when the data arrives; the list reloads later through
+            // UpdateFinished.
+            refresher.Refresh += async (sender, e) =>
+            {
+                await RefreshLive();
+                refresher.Refreshing = false;
+            };  
+            // A static event; a new handler is added on every view creation and never removed. The
+            // Activity null check skips updates while detached.
+            NewsManager.UpdateFinished += (sender, e) =>
+                {
+                    AppUtils.Log("UpdateFinished");
+                    if (Activity != null)
+                    {
+                        Activity.RunOnUiThread(() =>
+                        {
+                            setData();
+                        });
+                    }
+
+
+                };
+
+        }
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+
+            view = inflater.Inflate(Resource.Layout.fragment_news, container, false);
+            listView = (ListView)view.FindViewById(Resource.Id.newsList);
+            listView.ItemClick += onNewsItemClick;
+            initActivity();
+            setData();
+
+            return view;
+        }
+
+        private void onNewsItemClick(object sender, AdapterView.ItemClickEventArgs e)
+        {
+            Intent intent = new Intent(context, typeof(NewsSwipeDetailActivity));
+            intent.PutExtra("index", e.Position);
+            StartActivity(intent);
+
+
+        }
+
+        private void setData()
+        {
+            items = DataManager.GetNewsAll();
+            // With more than four items, a placeholder entry titled "banner" goes in at index 4,
+            // so its list positions differ from those of the raw news list.
+            if (items != null && items.Count >4)
+            {
+                RSSEntry bannerItem = new RSSEntry();
+                bannerItem.Title = "banner";
+                items.Insert(4,bannerItem);
+            }
+
+            var listAdapter = new NewsListAdapter(Activity, items,typeface);
+            
+            listView.Adapter = listAdapter;
+            listAdapter.NotifyDataSetChanged();
+            listView.InvalidateViews();
+ 
+
+            
+        }
+
+
+
+
+        /// <summary>
+        /// Starts the update without awaiting it and always returns 0.
+        /// </summary>
+        public async Task<int> RefreshLive()
+        {
+            NewsManager.Update(true);
+            AppUtils.Log("updating news...");
+            return 0;
+
+        }
+    }
+}
