@@ -5,7 +5,7 @@ using Newtonsoft.Json;
 
 using WK2014.BL.Contracts;
 using WK2014.DAL;
-using WK2014.DL.SQLite;
+using SQLite;
 using System.Globalization;
 
 namespace WK2014.BL

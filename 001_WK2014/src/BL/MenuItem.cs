@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using WK2014.DAL;
-using WK2014.DL.SQLite;
+using SQLite;
 
 namespace WK2014.BL
 {
@@ -29,7 +29,7 @@ namespace WK2014.BL
             get
             {
                 // A stored number not defined in ScreenType falls back to Pagina.
-                return Enum.IsDefined(typeof(ScreenType), Screentype) ? (ScreenType) Screentype : ScreenType.Pagina;
+                return Enum.IsDefined(typeof(ScreenType), Screentype) ? (ScreenType) Screentype : ScreenType.HTMLPAGINA;
             }
         }
 

@@ -1,7 +1,7 @@
 using System;
 using WK2014.BL.Contracts;
 using Newtonsoft.Json;
-using WK2014.DL.SQLite;
+using SQLite;
 
 namespace WK2014.BL
 {
@@ -96,7 +96,7 @@ namespace WK2014.BL
         {
             // Stored numbers that ScreenType does not define fall back to Default instead of
             // producing an undefined enum value.
-            get { return Enum.IsDefined(typeof(ScreenType), this.Screentype) ? (ScreenType)(this.Screentype) : ScreenType.Default; }
+            get { return Enum.IsDefined(typeof(ScreenType), this.Screentype) ? (ScreenType)(this.Screentype) : ScreenType.HTMLPAGINA; }
         }
         #endregion
     }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using WK2014.BL.Contracts;
-using WK2014.DL.SQLite;
+using SQLite;
 
 using WK2014.DAL;
 

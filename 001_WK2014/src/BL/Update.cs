@@ -1,7 +1,7 @@
 using System;
 
 using WK2014.BL.Contracts;
-using WK2014.DL.SQLite;
+using SQLite;
 
 namespace WK2014.BL
 {

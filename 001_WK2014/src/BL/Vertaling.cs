@@ -11,7 +11,7 @@ namespace WK2014.BL
         /// <summary>
         /// Indexed so translations can be looked up by Code.
         /// </summary>
-        [WK2014.DL.SQLite.Indexed]
+        [SQLite.Indexed]
         public string Code { get; set; }
         public string Tekst { get; set; }
         #endregion

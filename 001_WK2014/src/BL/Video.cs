@@ -1,5 +1,5 @@
 using System;
-using WK2014.DL.SQLite;
+using SQLite;
 using Newtonsoft.Json;
 
 namespace WK2014.BL

@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using WK2014.DL.SQLite;
+using SQLite;
 
 namespace WK2014.BL.Contracts
 {

@@ -334,7 +334,7 @@ namespace WK2014.SAL.Data
                     }
                     else
                     {
-                        return Kaartkleur.ToLowerCase() == "2g" ? MatchEventType.TWEEKEERGEEL : MatchEventType.KAARTGEEL;
+                        return Kaartkleur.ToLowerCase() == "2g" ? MatchEventType.KAARTGEEL2 : MatchEventType.KAARTGEEL1;
                     }
                 }
                 else if (soort == "wissel")
@@ -344,8 +344,8 @@ namespace WK2014.SAL.Data
                 else if (soort.Contains("doelpunt"))
                 {
                     // The own-goal test sits inside the "doelpunt" branch, so a kind containing
-                    // only "eigendpt" is ONBEKEND, not OWNGOAL.
-                    return soort.Contains("eigendpt") ? MatchEventType.OWNGOAL : MatchEventType.GOAL;
+                    // only "eigendpt" is ONBEKEND, not EIGENDOELPUNT.
+                    return soort.Contains("eigendpt") ? MatchEventType.EIGENDOELPUNT : MatchEventType.DOELPUNT;
                 }
                 else if(soort == "status" && Periode != "0")
                 {
