@@ -35,6 +35,8 @@ namespace WK2014
 		KAARTROOD = 7,
 		DOELPUNT = 8,
 		EIGENDOELPUNT = 9,
+		PenaltyMiss = 10,
+		PenaltyGoal = 11,
 		/// <summary>
 		/// Catch-all kind, kept far from the numbered kinds so new kinds can follow DOELPUNT's
 		/// range.
@@ -71,5 +73,7 @@ namespace WK2014
 		MORE = 14,
 		MELDPROBLEEM = 15,
 		WAARDEERAPP = 16,
+		Trending = 17,
+		Xtra = 18,
 	}
 }
