@@ -8,7 +8,6 @@ using Android.Widget;
 using Android.OS;
 using WK2014;
 using Android.Graphics;
-using Android.Locations;
 using Android.Util;
 using WK2014.BL;
 using Android.Content.Res;

@@ -218,7 +218,7 @@ namespace wk2014.droid
 
             if (position != currentIndex)
             {
-                if (newType != ScreenType.Direct)
+                if (newType != ScreenType.HOME)
                     setTitle(menuItems[position].Titel.ToLower());
                 else
                     setTitle(null);
@@ -226,18 +226,18 @@ namespace wk2014.droid
 
                 switch (newType)
                 {
-                    case ScreenType.Direct:
+                    case ScreenType.HOME:
                         switchFragment(new HomeFragment(this, tf), animate);
                         break;
 
-                    case ScreenType.News:
+                    case ScreenType.NIEUWS:
                         switchFragment(new NewsFragment(this, tf), animate);
                         break;
 
-                    case ScreenType.MatchCenter:
+                    case ScreenType.MATCHCENTER:
                         switchFragment(new MatchCenterSwipeFragment(this, tf), animate);
                         break;
-                    case ScreenType.Tournament:
+                    case ScreenType.SPEELSCHEMA:
                         switchFragment(new TournamentFragment(this, tf), animate);
                         break;
 
@@ -245,28 +245,28 @@ namespace wk2014.droid
                         switchFragment(new NewsFragment(this, tf), animate);
                         break;
 
-                    case ScreenType.Twitter:
+                    case ScreenType.TWITTER:
                         switchFragment(new BrowserFragment(this, tf, "https://mobile.twitter.com/ExampleTeam"), animate);
                         break;
 
-                    case ScreenType.Facebook:
+                    case ScreenType.FACEBOOK:
                         switchFragment(new BrowserFragment(this, tf, "https://www.facebook.com/exampleteam"), animate);
                         break;
 
-                    case ScreenType.Instagram:
+                    case ScreenType.INSTAGRAM:
                         switchFragment(new BrowserFragment(this, tf, "http://instagram.com/exampleteam"), animate);
                         break;
 
-                    case ScreenType.YouTube:
+                    case ScreenType.VIDEOS:
                         switchFragment(new BrowserFragment(this, tf, "https://www.youtube.com/user/exampleteam"), animate);
                         break;
 
 
-                    case ScreenType.HostCities:
+                    case ScreenType.SPEELSTEDEN:
                         switchFragment(new CitiesFragment(this, tf), animate);
                         break;
 
-                    case ScreenType.Participants:
+                    case ScreenType.DEELNEMERS:
                         switchFragment(new ParticipantsFragment(this, tf), animate);
                         break;
 
@@ -274,7 +274,7 @@ namespace wk2014.droid
                     // A normal item with more than one page opens a list of its pages; with
                     // exactly one it shows that page's HTML directly, and an item with no pages
                     // would fail on Paginas[0].
-                    case ScreenType.Normal:
+                    case ScreenType.HTMLPAGINA:
                         // More Pages
                         if (menuItems[position].Paginas.Count > 1)
                         {
@@ -647,8 +647,8 @@ namespace wk2014.droid
 
             // On web screens a back press first walks back in the page history, but only while the
             // web view has focus and can go back.
-            if (currentScreenType == ScreenType.Xtra || currentScreenType == ScreenType.Twitter || currentScreenType == ScreenType.Facebook
-                || currentScreenType == ScreenType.Instagram || currentScreenType == ScreenType.YouTube)
+            if (currentScreenType == ScreenType.Xtra || currentScreenType == ScreenType.TWITTER || currentScreenType == ScreenType.FACEBOOK
+                || currentScreenType == ScreenType.INSTAGRAM || currentScreenType == ScreenType.VIDEOS)
             {
                 AppUtils.Log("OnBackPressed HTML");
 
@@ -665,10 +665,10 @@ namespace wk2014.droid
                     // Any screen other than home returns to home and resets the index to -1, so
                     // choosing the current menu item again rebuilds it; only on home does back
                     // close an open menu or, with none open, leave the app.
-                    if (currentScreenType != ScreenType.Direct)
+                    if (currentScreenType != ScreenType.HOME)
                     {
                         AppUtils.Log("/n OnBackPressed go to home");
-                        currentScreenType = ScreenType.Direct;
+                        currentScreenType = ScreenType.HOME;
                         currentIndex = -1;
                         setTitle(null);
                         switchFragment(new HomeFragment(this, tf), true);
@@ -696,10 +696,10 @@ namespace wk2014.droid
             else
             {
                 // Go to home screen
-                if (currentScreenType != ScreenType.Direct)
+                if (currentScreenType != ScreenType.HOME)
                 {
                     AppUtils.Log("/n OnBackPressed go to home");
-                    currentScreenType = ScreenType.Direct;
+                    currentScreenType = ScreenType.HOME;
                     currentIndex = -1;
                     setTitle(null);
                     switchFragment(new HomeFragment(this, tf), true);
@@ -747,7 +747,7 @@ namespace wk2014.droid
 			this.items = items;
             this.typeface = typeface;
 
-            banner = Utils.GetBannerHtml(BannerType.java, DeviceType.Android);
+            banner = Utils.GetBannerHtml(BannerType.Default, DeviceType.Android);
 
             // Banner row is chosen from the list size: 4 or more matches puts it at row 2, 2 or 3
             // at row 1, exactly 1 at row 0, and an empty list gives -1 so no row ever matches.
@@ -885,7 +885,7 @@ namespace wk2014.droid
 
 			// A score is shown only when it is non-empty and the match has started; otherwise a
 			// dash is shown, so a not-started match with a score value still reads "-".
-			if (!String.IsNullOrEmpty (items [position].PuntenTeam1) && items [position].State != MatchState.NotStarted) 
+			if (!String.IsNullOrEmpty (items [position].PuntenTeam1) && items [position].State != MatchState.Program) 
 			{
 				label3.Text = items [position].PuntenTeam1;
 			}
@@ -894,7 +894,7 @@ namespace wk2014.droid
 				label3.Text = "-";
 			}
 
-			if (!String.IsNullOrEmpty (items [position].PuntenTeam2) && items [position].State != MatchState.NotStarted) 
+			if (!String.IsNullOrEmpty (items [position].PuntenTeam2) && items [position].State != MatchState.Program) 
 			{
 				label4.Text = items [position].PuntenTeam2;
 			} 

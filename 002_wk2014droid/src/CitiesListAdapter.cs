@@ -7,7 +7,6 @@ using WK2014;
 using WK2014.BL;
 using Android.Graphics.Drawables;
 using Android.Graphics;
-using Android.Graphics.Drawables.Shapes;
 using System.Threading;
 using Android.Content;
 using System.Runtime;

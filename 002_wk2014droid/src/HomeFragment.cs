@@ -283,7 +283,7 @@ namespace wk2014.droid
             homeBanner.Settings.JavaScriptEnabled = true;
             // The banner HTML is generated locally and loaded as UTF-8 data, with JavaScript
             // enabled so its scripts can run.
-            homeBanner.LoadData(Utils.GetBannerHtml(BannerType.Android4_5, DeviceType.Phone), "text/html; charset=UTF-8", null);
+            homeBanner.LoadData(Utils.GetBannerHtml(BannerType.Home, DeviceType.Android), "text/html; charset=UTF-8", null);
 
         }
 

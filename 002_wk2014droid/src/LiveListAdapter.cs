@@ -137,7 +137,7 @@ namespace wk2014.droid
             }
             // A score shows only once the match has left NotBegun; an empty score or a match not
             // yet begun shows "-".
-            if (!String.IsNullOrEmpty(items[position].PuntenTeam1) && items[position].State != MatchState.NotBegun)
+            if (!String.IsNullOrEmpty(items[position].PuntenTeam1) && items[position].State != MatchState.Program)
             {
                 txtHomeScore.Text = items[position].PuntenTeam1;
             }
@@ -145,7 +145,7 @@ namespace wk2014.droid
             {
                 txtHomeScore.Text = "-";
             }
-            if (!String.IsNullOrEmpty(items[position].PuntenTeam2) && items[position].State != MatchState.NotBegun)
+            if (!String.IsNullOrEmpty(items[position].PuntenTeam2) && items[position].State != MatchState.Program)
             {
                 txtGuestScore.Text = items[position].PuntenTeam2;
             }

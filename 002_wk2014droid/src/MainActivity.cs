@@ -7,11 +7,9 @@ using Android.Widget;
 using Android.OS;
 using WK2014;
 using Android.Graphics;
-using Android.Locations;
 using Android.Util;
 using WK2014.BL;
 using ByteSmith.WindowsAzure.Messaging;
-using WK2014.core;
 
 
 namespace wk2014.droid

@@ -127,7 +127,7 @@ namespace wk2014.droid
                 scoreTabVisible = false;
 
                 items.Clear();
-                items.Add(new MatchCenterSwipeItem() { Resource = Resource.Layout.match_center_results, Type = "results", CompNumber = comp, State = WK2014.MatchState.Results });
+                items.Add(new MatchCenterSwipeItem() { Resource = Resource.Layout.match_center_results, Type = "results", CompNumber = comp, State = WK2014.MatchState.Result });
                 items.Add(new MatchCenterSwipeItem() { Resource = Resource.Layout.match_center_program, Type = "program", CompNumber = comp, State = WK2014.MatchState.Program });
 
             }

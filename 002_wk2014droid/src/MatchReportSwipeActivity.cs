@@ -7,23 +7,19 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Views;
-using Android.Views.Animations;
 using Android.Widget;
 using Android.Content.PM;
 using Android.Graphics;
 using Android.Util;
-using Android.Preferences;
 
 using WK2014;
 using WK2014.BL;
 using WK2014.DAL;
-using WK2014.SAL.SP;
 using WK2014.SAL;
 using WK2014.SAL.Data;
 
 using Android.Content.Res;
 using Android.Support.V4.Widget;
-using Android.Views.InputMethods;
 using Android.Support.V4.View;
 
 namespace wk2014.droid
@@ -322,13 +318,13 @@ namespace wk2014.droid
 				}
 				
 				// A match that is still busy shows "-" and not a score that may be out of date.
-				if (!string.IsNullOrEmpty (detail.PuntenTeam1) && detail.State != MatchState.Busy) {
+				if (!string.IsNullOrEmpty (detail.PuntenTeam1) && detail.State != MatchState.Playing) {
 					homeLandScoreText.Text = detail.PuntenTeam1;
 				} else {
 					homeLandScoreText.Text = "-";
 				}
 				
-				if (!string.IsNullOrEmpty (detail.PuntenTeam2) && detail.State != MatchState.Busy) {
+				if (!string.IsNullOrEmpty (detail.PuntenTeam2) && detail.State != MatchState.Playing) {
 					guestLandScoreText.Text = detail.PuntenTeam2;
 				} else {
 					guestLandScoreText.Text = "-";

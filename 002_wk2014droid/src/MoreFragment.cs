@@ -13,13 +13,10 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 using Android.Support.V4.App;
-using Android.Views.Animations;
 using Android.Graphics;
 using Android.Support.V4.Widget;
 using Android.Support.V4.View;
 using Android.Graphics.Drawables;
-using Android.Graphics.Drawables.Shapes;
-using Android.Telephony;
 using Android.Net;
 
 namespace wk2014.droid
@@ -76,7 +73,7 @@ namespace wk2014.droid
 				// GetChildAt takes an index among visible children, so the first visible position
 				// is subtracted from the adapter position.
 				LinearLayout llItem = sendr.GetChildAt (e.Position - sendr.FirstVisiblePosition) as LinearLayout;
-				TextView child = llItem.FindViewById (Resource.Id.moreItemOn) as TextView;
+				TextView child = llItem.FindViewById (Resource.Id.txtStatus) as TextView;
 
 				// The shown "aan"/"uit" text is the toggle's state; the stored "pushenabled"
 				// setting is written to match after each tap.

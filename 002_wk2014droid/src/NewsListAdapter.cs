@@ -30,7 +30,7 @@ namespace wk2014.droid
             this.context = context;
             this.items = items;
             this.typeface = typeface;
-            banner = Utils.GetBannerHtml(BannerType.Tournament, DeviceType.Android);
+            banner = Utils.GetBannerHtml(BannerType.Default, DeviceType.Android);
         }
         public override RSSEntry this[int position]
         {

@@ -7,7 +7,6 @@ using Android.Webkit;
 using Android.Widget;
 using WK2014.BL;
 using WK2014.DAL;
-using WK2014.Images;
 using Android.Support.V4.View;
 
 namespace wk2014.droid

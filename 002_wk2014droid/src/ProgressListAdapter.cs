@@ -81,16 +81,16 @@ namespace wk2014.droid
 			AwayImg.SetImageDrawable(null);
 
 			//red card
-			if (Type == MatchEventType.RedCard)
+			if (Type == MatchEventType.KAARTROOD)
 				drawable = item.Resources.GetDrawable(Resource.Drawable.red);
 			//yellow card
-			else if (Type == MatchEventType.YellowCard)
+			else if (Type == MatchEventType.KAARTGEEL1)
 				drawable = item.Resources.GetDrawable(Resource.Drawable.yellow);
 			//penalty miss
 			else if (Type == MatchEventType.PenaltyMiss)
 				drawable = item.Resources.GetDrawable(Resource.Drawable.PenaltyMiss);
 			//substitution
-			else if (Type == MatchEventType.Wissel)
+			else if (Type == MatchEventType.WISSEL)
 			{
 				// For a substitution the second player's name is appended to the first, for
 				// example "a > b".
@@ -98,10 +98,10 @@ namespace wk2014.droid
 				drawable = item.Resources.GetDrawable(Resource.Drawable.wisseltje);
 			}
 			//goal
-			else if (Type == MatchEventType.Goal)
+			else if (Type == MatchEventType.DOELPUNT)
 				drawable = item.Resources.GetDrawable(Resource.Drawable.bal);
 			//eigen goal
-			else if (Type == MatchEventType.EigenGoal)
+			else if (Type == MatchEventType.EIGENDOELPUNT)
 			{
 				// An own goal uses the normal ball icon but, below, places it on the opposite side
 				// from the player who scored it.
@@ -115,23 +115,23 @@ namespace wk2014.droid
 
 			// The player's name goes on their own side; a Side outside the three handled values
 			// leaves both texts empty.
-			if (items[position].Side == MatchEventSide.Home)
+			if (items[position].Side == MatchEventSide.HOME)
 			{
 				Home.Text = items[position].Naam.ToLower() +  wisselspelerstr;
-				if (Type == MatchEventType.EigenGoal)
+				if (Type == MatchEventType.EIGENDOELPUNT)
 					AwayImg.SetImageDrawable(drawable);
 				else
 					HomeImg.SetImageDrawable(drawable);
 			}
-			else if (items[position].Side == MatchEventSide.Away)
+			else if (items[position].Side == MatchEventSide.AWAY)
 			{
 				Away.Text = items[position].Naam.ToLower() + wisselspelerstr;
-				if (Type == MatchEventType.EigenGoal)
+				if (Type == MatchEventType.EIGENDOELPUNT)
 					HomeImg.SetImageDrawable(drawable);
 				else
 					AwayImg.SetImageDrawable(drawable);
 			}
-			else if (items[position].Side == MatchEventSide.Undefined)
+			else if (items[position].Side == MatchEventSide.NEUTRAL)
 			{
 				// Events without a side show Message instead of Naam, always on the home side.
 				HomeImg.SetImageDrawable(drawable);

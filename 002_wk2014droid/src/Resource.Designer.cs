@@ -278,6 +278,69 @@ namespace wk2014.droid {
             // aapt resource value: 0x7f070026
             public const int default_title_indicator_text_color = 2131165222;
             
+            // aapt resource value: 0x7f070027
+            public const int pull_to_refresh_oranje = 2131165223;
+            
+            // aapt resource value: 0x7f070028
+            public const int pull_to_refresh = 2131165224;
+            
+            // aapt resource value: 0x7f070029
+            public const int pull_to_refresh_oranje_lighter = 2131165225;
+            
+            // aapt resource value: 0x7f07002a
+            public const int pull_to_refresh_darker = 2131165226;
+            
+            // aapt resource value: 0x7f07002b
+            public const int gray_txt = 2131165227;
+            
+            // aapt resource value: 0x7f07002c
+            public const int oranje = 2131165228;
+            
+            // aapt resource value: 0x7f07002d
+            public const int darkblue = 2131165229;
+            
+            // aapt resource value: 0x7f07002e
+            public const int halflighter = 2131165230;
+            
+            // aapt resource value: 0x7f07002f
+            public const int textgray = 2131165231;
+            
+            // aapt resource value: 0x7f070030
+            public const int orange_light = 2131165232;
+            
+            // aapt resource value: 0x7f070031
+            public const int Black = 2131165233;
+            
+            // aapt resource value: 0x7f070032
+            public const int OrangeIsh = 2131165234;
+            
+            // aapt resource value: 0x7f070033
+            public const int TabTextUnselected = 2131165235;
+            
+            // aapt resource value: 0x7f070034
+            public const int RedIsh = 2131165236;
+            
+            // aapt resource value: 0x7f070035
+            public const int White = 2131165237;
+            
+            // aapt resource value: 0x7f070036
+            public const int opgewekteteen = 2131165238;
+            
+            // aapt resource value: 0x7f070037
+            public const int nadruk = 2131165239;
+            
+            // aapt resource value: 0x7f070038
+            public const int lightblue = 2131165240;
+            
+            // aapt resource value: 0x7f070039
+            public const int wk_donkerGrijs = 2131165241;
+            
+            // aapt resource value: 0x7f07003a
+            public const int wk_rood = 2131165242;
+            
+            // aapt resource value: 0x7f07003b
+            public const int DarkOrange = 2131165243;
+            
             static Color() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -455,6 +518,51 @@ namespace wk2014.droid {
             
             // aapt resource value: 0x7f020027
             public const int yellow_red_card_icon = 2130837543;
+            
+            // aapt resource value: 0x7f020028
+            public const int flag_oranje_square = 2130837544;
+            
+            // aapt resource value: 0x7f020029
+            public const int ic_notification = 2130837545;
+            
+            // aapt resource value: 0x7f02002a
+            public const int ic_stat_notify_msg = 2130837546;
+            
+            // aapt resource value: 0x7f02002b
+            public const int img_default_flag = 2130837547;
+            
+            // aapt resource value: 0x7f02002c
+            public const int matchdetail_button = 2130837548;
+            
+            // aapt resource value: 0x7f02002d
+            public const int flag_placeholder = 2130837549;
+            
+            // aapt resource value: 0x7f02002e
+            public const int ic_settings = 2130837550;
+            
+            // aapt resource value: 0x7f02002f
+            public const int red = 2130837551;
+            
+            // aapt resource value: 0x7f020030
+            public const int yellow = 2130837552;
+            
+            // aapt resource value: 0x7f020031
+            public const int PenaltyMiss = 2130837553;
+            
+            // aapt resource value: 0x7f020032
+            public const int wisseltje = 2130837554;
+            
+            // aapt resource value: 0x7f020033
+            public const int bal = 2130837555;
+            
+            // aapt resource value: 0x7f020034
+            public const int penaltygoal = 2130837556;
+            
+            // aapt resource value: 0x7f020035
+            public const int row_border = 2130837557;
+            
+            // aapt resource value: 0x7f020036
+            public const int generic_flag = 2130837558;
             
             static Drawable() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -929,6 +1037,516 @@ namespace wk2014.droid {
             // aapt resource value: 0x7f090006
             public const int webview = 2131296262;
             
+            // aapt resource value: 0x7f090099
+            public const int HomeContentFrame = 2131296409;
+            
+            // aapt resource value: 0x7f09009a
+            public const int swiperefresh = 2131296410;
+            
+            // aapt resource value: 0x7f09009b
+            public const int righMenuButton = 2131296411;
+            
+            // aapt resource value: 0x7f09009c
+            public const int leftMenuButton = 2131296412;
+            
+            // aapt resource value: 0x7f09009d
+            public const int mainLayout = 2131296413;
+            
+            // aapt resource value: 0x7f09009e
+            public const int rightMenu = 2131296414;
+            
+            // aapt resource value: 0x7f09009f
+            public const int leftMenu = 2131296415;
+            
+            // aapt resource value: 0x7f0900a0
+            public const int topBar = 2131296416;
+            
+            // aapt resource value: 0x7f0900a1
+            public const int imgViewBackHome = 2131296417;
+            
+            // aapt resource value: 0x7f0900a2
+            public const int MenuList = 2131296418;
+            
+            // aapt resource value: 0x7f0900a3
+            public const int live_form_list = 2131296419;
+            
+            // aapt resource value: 0x7f0900a4
+            public const int liveTitle = 2131296420;
+            
+            // aapt resource value: 0x7f0900a5
+            public const int PeilingTitel = 2131296421;
+            
+            // aapt resource value: 0x7f0900a6
+            public const int noLiveDataView = 2131296422;
+            
+            // aapt resource value: 0x7f0900a7
+            public const int LabelFixTime = 2131296423;
+            
+            // aapt resource value: 0x7f0900a8
+            public const int label = 2131296424;
+            
+            // aapt resource value: 0x7f0900a9
+            public const int label2 = 2131296425;
+            
+            // aapt resource value: 0x7f0900aa
+            public const int label3 = 2131296426;
+            
+            // aapt resource value: 0x7f0900ab
+            public const int label4 = 2131296427;
+            
+            // aapt resource value: 0x7f0900ac
+            public const int LabelLocation = 2131296428;
+            
+            // aapt resource value: 0x7f0900ad
+            public const int labelRound = 2131296429;
+            
+            // aapt resource value: 0x7f0900ae
+            public const int moreButton = 2131296430;
+            
+            // aapt resource value: 0x7f0900af
+            public const int inline_ad = 2131296431;
+            
+            // aapt resource value: 0x7f0900b0
+            public const int inline_banner = 2131296432;
+            
+            // aapt resource value: 0x7f0900b1
+            public const int webView = 2131296433;
+            
+            // aapt resource value: 0x7f0900b2
+            public const int listView = 2131296434;
+            
+            // aapt resource value: 0x7f0900b3
+            public const int stadName = 2131296435;
+            
+            // aapt resource value: 0x7f0900b4
+            public const int stadImage = 2131296436;
+            
+            // aapt resource value: 0x7f0900b5
+            public const int imgStadion = 2131296437;
+            
+            // aapt resource value: 0x7f0900b6
+            public const int txtStadion = 2131296438;
+            
+            // aapt resource value: 0x7f0900b7
+            public const int dialoghaederMeerTextView = 2131296439;
+            
+            // aapt resource value: 0x7f0900b8
+            public const int container = 2131296440;
+            
+            // aapt resource value: 0x7f0900b9
+            public const int dropdown_text = 2131296441;
+            
+            // aapt resource value: 0x7f0900ba
+            public const int scoreViewPager = 2131296442;
+            
+            // aapt resource value: 0x7f0900bb
+            public const int scoreIndicator = 2131296443;
+            
+            // aapt resource value: 0x7f0900bc
+            public const int newsViewPager = 2131296444;
+            
+            // aapt resource value: 0x7f0900bd
+            public const int newsIndicator = 2131296445;
+            
+            // aapt resource value: 0x7f0900be
+            public const int homeBanner = 2131296446;
+            
+            // aapt resource value: 0x7f0900bf
+            public const int videoHolder = 2131296447;
+            
+            // aapt resource value: 0x7f0900c0
+            public const int nlTabText = 2131296448;
+            
+            // aapt resource value: 0x7f0900c1
+            public const int programTabText = 2131296449;
+            
+            // aapt resource value: 0x7f0900c2
+            public const int resultTabText = 2131296450;
+            
+            // aapt resource value: 0x7f0900c3
+            public const int nlTab = 2131296451;
+            
+            // aapt resource value: 0x7f0900c4
+            public const int programTab = 2131296452;
+            
+            // aapt resource value: 0x7f0900c5
+            public const int resultTab = 2131296453;
+            
+            // aapt resource value: 0x7f0900c6
+            public const int noDataView = 2131296454;
+            
+            // aapt resource value: 0x7f0900c7
+            public const int noDataText = 2131296455;
+            
+            // aapt resource value: 0x7f0900c8
+            public const int leg_abbr = 2131296456;
+            
+            // aapt resource value: 0x7f0900c9
+            public const int leg_text = 2131296457;
+            
+            // aapt resource value: 0x7f0900ca
+            public const int LabelHome = 2131296458;
+            
+            // aapt resource value: 0x7f0900cb
+            public const int LabelAway = 2131296459;
+            
+            // aapt resource value: 0x7f0900cc
+            public const int homeSub = 2131296460;
+            
+            // aapt resource value: 0x7f0900cd
+            public const int awaySub = 2131296461;
+            
+            // aapt resource value: 0x7f0900ce
+            public const int headerView = 2131296462;
+            
+            // aapt resource value: 0x7f0900cf
+            public const int txtHeader = 2131296463;
+            
+            // aapt resource value: 0x7f0900d0
+            public const int txtPlaceTime = 2131296464;
+            
+            // aapt resource value: 0x7f0900d1
+            public const int txtHomeTeam = 2131296465;
+            
+            // aapt resource value: 0x7f0900d2
+            public const int txtGuestTeam = 2131296466;
+            
+            // aapt resource value: 0x7f0900d3
+            public const int txtHomeScore = 2131296467;
+            
+            // aapt resource value: 0x7f0900d4
+            public const int txtGuestScore = 2131296468;
+            
+            // aapt resource value: 0x7f0900d5
+            public const int txtDate = 2131296469;
+            
+            // aapt resource value: 0x7f0900d6
+            public const int txtGroup = 2131296470;
+            
+            // aapt resource value: 0x7f0900d7
+            public const int btnWatchScore = 2131296471;
+            
+            // aapt resource value: 0x7f0900d8
+            public const int programList = 2131296472;
+            
+            // aapt resource value: 0x7f0900d9
+            public const int programNoData = 2131296473;
+            
+            // aapt resource value: 0x7f0900da
+            public const int programNoData2 = 2131296474;
+            
+            // aapt resource value: 0x7f0900db
+            public const int scoreList = 2131296475;
+            
+            // aapt resource value: 0x7f0900dc
+            public const int headergs = 2131296476;
+            
+            // aapt resource value: 0x7f0900dd
+            public const int headerpt = 2131296477;
+            
+            // aapt resource value: 0x7f0900de
+            public const int headerdv = 2131296478;
+            
+            // aapt resource value: 0x7f0900df
+            public const int headerdt = 2131296479;
+            
+            // aapt resource value: 0x7f0900e0
+            public const int footerListView = 2131296480;
+            
+            // aapt resource value: 0x7f0900e1
+            public const int scoreNoData = 2131296481;
+            
+            // aapt resource value: 0x7f0900e2
+            public const int scoreData = 2131296482;
+            
+            // aapt resource value: 0x7f0900e3
+            public const int scoreNoData2 = 2131296483;
+            
+            // aapt resource value: 0x7f0900e4
+            public const int resultsList = 2131296484;
+            
+            // aapt resource value: 0x7f0900e5
+            public const int resultNoData = 2131296485;
+            
+            // aapt resource value: 0x7f0900e6
+            public const int resultsNoData2 = 2131296486;
+            
+            // aapt resource value: 0x7f0900e7
+            public const int resultsTabText = 2131296487;
+            
+            // aapt resource value: 0x7f0900e8
+            public const int scoreTabText = 2131296488;
+            
+            // aapt resource value: 0x7f0900e9
+            public const int resultsTab = 2131296489;
+            
+            // aapt resource value: 0x7f0900ea
+            public const int scoreTab = 2131296490;
+            
+            // aapt resource value: 0x7f0900eb
+            public const int fragmentpager = 2131296491;
+            
+            // aapt resource value: 0x7f0900ec
+            public const int progressPage = 2131296492;
+            
+            // aapt resource value: 0x7f0900ed
+            public const int lineUpPage = 2131296493;
+            
+            // aapt resource value: 0x7f0900ee
+            public const int reportPage = 2131296494;
+            
+            // aapt resource value: 0x7f0900ef
+            public const int statsPage = 2131296495;
+            
+            // aapt resource value: 0x7f0900f0
+            public const int ViewPager = 2131296496;
+            
+            // aapt resource value: 0x7f0900f1
+            public const int progressList = 2131296497;
+            
+            // aapt resource value: 0x7f0900f2
+            public const int lineUpList = 2131296498;
+            
+            // aapt resource value: 0x7f0900f3
+            public const int reportList = 2131296499;
+            
+            // aapt resource value: 0x7f0900f4
+            public const int statsList = 2131296500;
+            
+            // aapt resource value: 0x7f0900f5
+            public const int noProgressView = 2131296501;
+            
+            // aapt resource value: 0x7f0900f6
+            public const int noLineUpView = 2131296502;
+            
+            // aapt resource value: 0x7f0900f7
+            public const int noReportView = 2131296503;
+            
+            // aapt resource value: 0x7f0900f8
+            public const int noStatsView = 2131296504;
+            
+            // aapt resource value: 0x7f0900f9
+            public const int LocationText = 2131296505;
+            
+            // aapt resource value: 0x7f0900fa
+            public const int HomeLandText = 2131296506;
+            
+            // aapt resource value: 0x7f0900fb
+            public const int GuestLandText = 2131296507;
+            
+            // aapt resource value: 0x7f0900fc
+            public const int HomeLandScoreText = 2131296508;
+            
+            // aapt resource value: 0x7f0900fd
+            public const int GuestLandScoreText = 2131296509;
+            
+            // aapt resource value: 0x7f0900fe
+            public const int GroupText = 2131296510;
+            
+            // aapt resource value: 0x7f0900ff
+            public const int GuestFlag = 2131296511;
+            
+            // aapt resource value: 0x7f090100
+            public const int HomeFlag = 2131296512;
+            
+            // aapt resource value: 0x7f090101
+            public const int RefText = 2131296513;
+            
+            // aapt resource value: 0x7f090102
+            public const int tabProgress = 2131296514;
+            
+            // aapt resource value: 0x7f090103
+            public const int tabLineUp = 2131296515;
+            
+            // aapt resource value: 0x7f090104
+            public const int tabReport = 2131296516;
+            
+            // aapt resource value: 0x7f090105
+            public const int tabStats = 2131296517;
+            
+            // aapt resource value: 0x7f090106
+            public const int tabProgressText = 2131296518;
+            
+            // aapt resource value: 0x7f090107
+            public const int tabLineUpText = 2131296519;
+            
+            // aapt resource value: 0x7f090108
+            public const int tabReportText = 2131296520;
+            
+            // aapt resource value: 0x7f090109
+            public const int tabStatsText = 2131296521;
+            
+            // aapt resource value: 0x7f09010a
+            public const int noProgress = 2131296522;
+            
+            // aapt resource value: 0x7f09010b
+            public const int noLineUp = 2131296523;
+            
+            // aapt resource value: 0x7f09010c
+            public const int noReport = 2131296524;
+            
+            // aapt resource value: 0x7f09010d
+            public const int noStats = 2131296525;
+            
+            // aapt resource value: 0x7f09010e
+            public const int leftText = 2131296526;
+            
+            // aapt resource value: 0x7f09010f
+            public const int rightText = 2131296527;
+            
+            // aapt resource value: 0x7f090110
+            public const int moreListView = 2131296528;
+            
+            // aapt resource value: 0x7f090111
+            public const int moreItemOn = 2131296529;
+            
+            // aapt resource value: 0x7f090112
+            public const int txtStatus = 2131296530;
+            
+            // aapt resource value: 0x7f090113
+            public const int txtContent = 2131296531;
+            
+            // aapt resource value: 0x7f090114
+            public const int img = 2131296532;
+            
+            // aapt resource value: 0x7f090115
+            public const int nieuwsDetailContentWebView = 2131296533;
+            
+            // aapt resource value: 0x7f090116
+            public const int newsList = 2131296534;
+            
+            // aapt resource value: 0x7f090117
+            public const int bannerview = 2131296535;
+            
+            // aapt resource value: 0x7f090118
+            public const int publishdate = 2131296536;
+            
+            // aapt resource value: 0x7f090119
+            public const int imageview = 2131296537;
+            
+            // aapt resource value: 0x7f09011a
+            public const int newsPager = 2131296538;
+            
+            // aapt resource value: 0x7f09011b
+            public const int txtTitle = 2131296539;
+            
+            // aapt resource value: 0x7f09011c
+            public const int txtSubtitle = 2131296540;
+            
+            // aapt resource value: 0x7f09011d
+            public const int txtName = 2131296541;
+            
+            // aapt resource value: 0x7f09011e
+            public const int home = 2131296542;
+            
+            // aapt resource value: 0x7f09011f
+            public const int away = 2131296543;
+            
+            // aapt resource value: 0x7f090120
+            public const int time = 2131296544;
+            
+            // aapt resource value: 0x7f090121
+            public const int homeimg = 2131296545;
+            
+            // aapt resource value: 0x7f090122
+            public const int awayimg = 2131296546;
+            
+            // aapt resource value: 0x7f090123
+            public const int message = 2131296547;
+            
+            // aapt resource value: 0x7f090124
+            public const int score = 2131296548;
+            
+            // aapt resource value: 0x7f090125
+            public const int date = 2131296549;
+            
+            // aapt resource value: 0x7f090126
+            public const int home_realtime = 2131296550;
+            
+            // aapt resource value: 0x7f090127
+            public const int away_realtime = 2131296551;
+            
+            // aapt resource value: 0x7f090128
+            public const int score_realtime = 2131296552;
+            
+            // aapt resource value: 0x7f090129
+            public const int homelayout = 2131296553;
+            
+            // aapt resource value: 0x7f09012a
+            public const int awaylayout = 2131296554;
+            
+            // aapt resource value: 0x7f09012b
+            public const int btnvoor = 2131296555;
+            
+            // aapt resource value: 0x7f09012c
+            public const int name = 2131296556;
+            
+            // aapt resource value: 0x7f09012d
+            public const int played = 2131296557;
+            
+            // aapt resource value: 0x7f09012e
+            public const int points = 2131296558;
+            
+            // aapt resource value: 0x7f09012f
+            public const int btnDoorgaan = 2131296559;
+            
+            // aapt resource value: 0x7f090130
+            public const int banner = 2131296560;
+            
+            // aapt resource value: 0x7f090131
+            public const int leftTextView = 2131296561;
+            
+            // aapt resource value: 0x7f090132
+            public const int rightTextView = 2131296562;
+            
+            // aapt resource value: 0x7f090133
+            public const int Title = 2131296563;
+            
+            // aapt resource value: 0x7f090134
+            public const int listitem = 2131296564;
+            
+            // aapt resource value: 0x7f090135
+            public const int place_time = 2131296565;
+            
+            // aapt resource value: 0x7f090136
+            public const int home_team = 2131296566;
+            
+            // aapt resource value: 0x7f090137
+            public const int guest_team = 2131296567;
+            
+            // aapt resource value: 0x7f090138
+            public const int home_score = 2131296568;
+            
+            // aapt resource value: 0x7f090139
+            public const int guest_score = 2131296569;
+            
+            // aapt resource value: 0x7f09013a
+            public const int game = 2131296570;
+            
+            // aapt resource value: 0x7f09013b
+            public const int score_separator = 2131296571;
+            
+            // aapt resource value: 0x7f09013c
+            public const int guest_flag = 2131296572;
+            
+            // aapt resource value: 0x7f09013d
+            public const int home_flag = 2131296573;
+            
+            // aapt resource value: 0x7f09013e
+            public const int statbutton = 2131296574;
+            
+            // aapt resource value: 0x7f09013f
+            public const int headertext = 2131296575;
+            
+            // aapt resource value: 0x7f090140
+            public const int subheadertext = 2131296576;
+            
+            // aapt resource value: 0x7f090141
+            public const int text = 2131296577;
+            
+            // aapt resource value: 0x7f090142
+            public const int wn_image = 2131296578;
+            
             static Id() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();
             }
@@ -1091,6 +1709,117 @@ namespace wk2014.droid {
             
             // aapt resource value: 0x7f03002a
             public const int VideoHomeListItem = 2130903082;
+            
+            // aapt resource value: 0x7f03002b
+            public const int match_cell = 2130903083;
+            
+            // aapt resource value: 0x7f03002c
+            public const int fragment_webview = 2130903084;
+            
+            // aapt resource value: 0x7f03002d
+            public const int listview = 2130903085;
+            
+            // aapt resource value: 0x7f03002e
+            public const int CitiesListItem = 2130903086;
+            
+            // aapt resource value: 0x7f03002f
+            public const int dialog_item_stadion = 2130903087;
+            
+            // aapt resource value: 0x7f030030
+            public const int item_data = 2130903088;
+            
+            // aapt resource value: 0x7f030031
+            public const int dropdownlistitem = 2130903089;
+            
+            // aapt resource value: 0x7f030032
+            public const int fragment_home = 2130903090;
+            
+            // aapt resource value: 0x7f030033
+            public const int info_fragment = 2130903091;
+            
+            // aapt resource value: 0x7f030034
+            public const int legend_list_item = 2130903092;
+            
+            // aapt resource value: 0x7f030035
+            public const int item_lineup_list = 2130903093;
+            
+            // aapt resource value: 0x7f030036
+            public const int listitem_schedulelive = 2130903094;
+            
+            // aapt resource value: 0x7f030037
+            public const int match_center_swipe = 2130903095;
+            
+            // aapt resource value: 0x7f030038
+            public const int match_center_results = 2130903096;
+            
+            // aapt resource value: 0x7f030039
+            public const int match_center_score = 2130903097;
+            
+            // aapt resource value: 0x7f03003a
+            public const int match_center_program = 2130903098;
+            
+            // aapt resource value: 0x7f03003b
+            public const int MatchReport = 2130903099;
+            
+            // aapt resource value: 0x7f03003c
+            public const int ProgressDialog = 2130903100;
+            
+            // aapt resource value: 0x7f03003d
+            public const int StatsListRow = 2130903101;
+            
+            // aapt resource value: 0x7f03003e
+            public const int more_detail = 2130903102;
+            
+            // aapt resource value: 0x7f03003f
+            public const int listitem_more_settings = 2130903103;
+            
+            // aapt resource value: 0x7f030040
+            public const int listitem_more = 2130903104;
+            
+            // aapt resource value: 0x7f030041
+            public const int news_detail = 2130903105;
+            
+            // aapt resource value: 0x7f030042
+            public const int fragment_news = 2130903106;
+            
+            // aapt resource value: 0x7f030043
+            public const int bannerlist_item = 2130903107;
+            
+            // aapt resource value: 0x7f030044
+            public const int news_list_item = 2130903108;
+            
+            // aapt resource value: 0x7f030045
+            public const int NewsSwipeDetail = 2130903109;
+            
+            // aapt resource value: 0x7f030046
+            public const int dialog_item = 2130903110;
+            
+            // aapt resource value: 0x7f030047
+            public const int item_participant = 2130903111;
+            
+            // aapt resource value: 0x7f030048
+            public const int progressset_listitem = 2130903112;
+            
+            // aapt resource value: 0x7f030049
+            public const int reportset_listitem = 2130903113;
+            
+            // aapt resource value: 0x7f03004a
+            public const int resultset_listitem = 2130903114;
+            
+            // aapt resource value: 0x7f03004b
+            public const int score_list_item = 2130903115;
+            
+            // aapt resource value: 0x7f03004c
+            public const int banner_splash = 2130903116;
+            
+            // aapt resource value: 0x7f03004d
+            public const int tournament_list_item = 2130903117;
+            
+            // aapt resource value: 0x7f03004e
+            public const int tournament_list_header = 2130903118;
+            
+            // aapt resource value: 0x7f03004f
+            public const int what_is_new_listitem = 2130903119;
             
             static Layout() {
                 global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -9,7 +9,6 @@ using Android.Content;
 using WK2014.DAL;
 using Android.Webkit;
 using Android.Views;
-using Android.Views.Animations;
 
 
 using Gcm.Client;

@@ -1,7 +1,6 @@
 using Android.App;
 using Android.OS;
 using Android.Widget;
-using Java.Util;
 using System.Collections.Generic;
 using Android.Views;
 using WK2014;
@@ -42,6 +41,15 @@ namespace wk2014.droid
 
         }
 
+        public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+        {
+            view = inflater.Inflate(Resource.Layout.TournamentLayout, container, false);
+            list = view.FindViewById<ListView>(Resource.Id.tournament_list);
+            list.ItemClick += listItemClick;
+            setData();
+            return view;
+        }
+
         /// <summary>
         /// Hands the tapped match's WedstrijdNummer to the hosting activity. The host must be a
         /// BaseHomeActivity or the cast throws.
@@ -66,7 +74,7 @@ namespace wk2014.droid
                     {
                         // Only the first in-progress match is recorded, because the index is taken
                         // only while goToIndex is still -1.
-                        if (m.State == MatchState.Inprogress && goToIndex == -1)
+                        if (m.State == MatchState.Playing && goToIndex == -1)
                         {
                             goToIndex = i;
                         }

@@ -54,7 +54,7 @@ namespace wk2014.droid
         public TournamentHeaderListAdapter(Activity context, List<Match> items, Typeface typeface)
             : base()
         {
-            banner = Utils.GetBannerHtml(BannerType.Tournament, DeviceType.Android);
+            banner = Utils.GetBannerHtml(BannerType.Default, DeviceType.Android);
             // The banner appears in row 0 only when there is more than one match. A value of -1
             // never equals a position, so no row gets the banner.
             if (items.Count > 1)
@@ -229,7 +229,7 @@ namespace wk2014.droid
                 ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(context, guestFlag, items[position].Deelnemer2.AfbeeldingUrl, true));
 
             // An in-progress match shows "-" even when a score is already present.
-            if (!string.IsNullOrEmpty(items[position].PuntenTeam1) && items[position].State != MatchState.Inprogress)
+            if (!string.IsNullOrEmpty(items[position].PuntenTeam1) && items[position].State != MatchState.Playing)
             {
                 homescore.Text = items[position].PuntenTeam1;
             }
@@ -237,7 +237,7 @@ namespace wk2014.droid
             {
                 homescore.Text = "-";
             }
-            if (!string.IsNullOrEmpty(items[position].PuntenTeam2) && items[position].State != MatchState.Inprogress)
+            if (!string.IsNullOrEmpty(items[position].PuntenTeam2) && items[position].State != MatchState.Playing)
             {
                 guestscore.Text = items[position].PuntenTeam2;
             }

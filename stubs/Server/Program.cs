@@ -61,7 +61,8 @@ app.Map("/{**path}", (HttpContext ctx) =>
         return Results.Bytes(png, "image/png");
     }
     string page = "<html><head><title>" + WebUtility.HtmlEncode(host) + "</title></head><body><h1>" + WebUtility.HtmlEncode(host)
-        + "</h1><p>" + WebUtility.HtmlEncode(path + ctx.Request.QueryString) + "</p></body></html>";
+        + "</h1><p>" + WebUtility.HtmlEncode(path + ctx.Request.QueryString) + "</p><a href=\"" + WebUtility.HtmlEncode(ctx.Request.Scheme + "://" + host + path.TrimEnd('/') + "/meer")
+        + "\">meer</a></body></html>";
     return Results.Content(page, "text/html; charset=utf-8");
 });
 
