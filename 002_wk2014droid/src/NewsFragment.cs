@@ -87,7 +87,8 @@ namespace wk2014.droid
         private void onNewsItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
             Intent intent = new Intent(context, typeof(NewsSwipeDetailActivity));
-            intent.PutExtra("index", e.Position);
+            // Rows after the banner row sit one place further than their entry in the news list
+            intent.PutExtra("index", e.Position > 4 && items[4].Title == "banner" ? e.Position - 1 : e.Position);
             StartActivity(intent);
 
 

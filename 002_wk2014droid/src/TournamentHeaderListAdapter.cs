@@ -280,12 +280,11 @@ namespace wk2014.droid
         #region IStickyListHeadersAdapter implementation
 
         /// <summary>
-        /// Rows with the same Datum share one header, because the header id is the date's tick
-        /// count.
+        /// Rows on the same day share one header, because the header id is the day's tick count.
         /// </summary>
         public long GetHeaderId(int position)
         {
-            return items[position].Datum.Ticks;
+            return items[position].Datum.Date.Ticks;
         }
 
         #endregion

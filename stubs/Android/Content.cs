@@ -117,7 +117,7 @@ namespace Android.Content
 
         internal SharedPreferences(string name)
         {
-            file = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "shared_prefs", name + ".json");
+            file = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.Create), "shared_prefs", name + ".json");
         }
 
         Dictionary<string, string> Load()

@@ -66,8 +66,26 @@ namespace Android.App
                 var ctor = appType.GetConstructor(new[] { typeof(IntPtr), typeof(JniHandleOwnership) });
                 Application = (Application)(ctor != null ? ctor.Invoke(new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }) : Activator.CreateInstance(appType));
                 Application.OnCreate();
-                var launcher = types.First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
-                Application.StartActivity(new Intent(Application, launcher));
+                Application.StartActivity(new Intent(Application, Launcher));
+            });
+        }
+
+        static Type Launcher { get { return AppAssembly.GetTypes().First(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true); } }
+
+        /// <summary>Closes every activity and starts the MainLauncher activity again; the Application stays.</summary>
+        public static void Relaunch()
+        {
+            Invoke(() =>
+            {
+                foreach (var a in Activities.Reverse())
+                {
+                    if (a.resumed)
+                        Pause(a);
+                    Stop(a);
+                    a.OnDestroy();
+                }
+                lock (stack) stack.Clear();
+                Application.StartActivity(new Intent(Application, Launcher));
             });
         }
 
@@ -146,12 +164,14 @@ namespace Android.App
         public static void WaitIdle(int quietMillis = 300, int maxMillis = 20000)
         {
             long start = Environment.TickCount64;
-            while (Environment.TickCount64 - start < maxMillis)
-            {
-                if (queue == null || (queue.Count == 0 && busy == 0 && delayed == 0 && Environment.TickCount64 - lastWork >= quietMillis))
-                    return;
+            while (Environment.TickCount64 - start < maxMillis && !IsIdle(quietMillis))
                 Thread.Sleep(20);
-            }
+        }
+
+        /// <summary>True when the UI queue is empty, nothing is due soon and nothing ran for quietMillis.</summary>
+        public static bool IsIdle(int quietMillis)
+        {
+            return queue == null || (queue.Count == 0 && busy == 0 && delayed == 0 && Environment.TickCount64 - lastWork >= quietMillis);
         }
 
         // ---- activities

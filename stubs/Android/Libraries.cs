@@ -170,10 +170,12 @@ namespace Gcm.Client
 
         public static bool IsRegistered(Context context) { return GetRegistrationId(context) != ""; }
 
-        /// <summary>Makes a registration id and delivers it to the app's receiver.</summary>
+        /// <summary>Delivers the phone's registration id (made on the first call) to the app's receiver.</summary>
         public static void Register(Context context, params string[] senderIds)
         {
-            var id = "APA91" + Guid.NewGuid().ToString("N");
+            var id = GetRegistrationId(context);
+            if (id == "")
+                id = "APA91" + Guid.NewGuid().ToString("N");
             context.GetSharedPreferences(Prefs, FileCreationMode.Private).Edit().PutString(RegId, id).Commit();
             var intent = new Intent(Constants.INTENT_FROM_GCM_REGISTRATION_CALLBACK);
             intent.PutExtra(Constants.EXTRA_REGISTRATION_ID, id);

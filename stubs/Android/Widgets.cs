@@ -368,7 +368,8 @@ namespace Android.Webkit
             string html = Html, baseUrl = index < 0 ? null : history[index].BaseUrl ?? Url;
             if (html == null && Url != null)
             {
-                try { html = http.GetStringAsync(Url).GetAwaiter().GetResult(); }
+                // The replacement servers speak plain http only.
+                try { html = http.GetStringAsync(Regex.Replace(Url, "^https://", "http://")).GetAwaiter().GetResult(); }
                 catch (Exception) { html = ""; }
             }
             var links = new List<string>();
@@ -385,19 +386,17 @@ namespace Android.Webkit
             return links;
         }
 
-        /// <summary>The user taps link number n of the page; without a client it opens the browser.</summary>
-        public bool TapLink(int n)
+        /// <summary>The user taps link number n of the page: its client may take the URL, else the view loads it.</summary>
+        public string TapLink(int n)
         {
             RequestFocus();
             var links = Links();
             if (n < 0 || n >= links.Count)
-                return false;
+                return null;
             var url = links[n];
-            if (client == null)
-                Context.StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url)));
-            else if (!client.ShouldOverrideUrlLoading(this, url))
+            if (client == null || !client.ShouldOverrideUrlLoading(this, url))
                 LoadUrl(url);
-            return true;
+            return url;
         }
     }
 }

@@ -11,6 +11,8 @@ namespace WK2014.Tests
         public DataManagerTests()
         {
             TestDatabase.Use();
+            // The next CMS update then fetches every table again, also those these tests change
+            Database.ClearTable<UpdateDevice>();
             Database.ClearTable<Competition>();
             Database.ClearTable<Match>();
             Database.ClearTable<Ranking>();
