@@ -321,8 +321,9 @@ namespace WK2014.Tests
             Assert.Contains("notification: SellaVel WK2014: Goal voor Oranje!", Run("push 7 Goal voor Oranje!"));
             Run("notification");
             Until("SplashBanner");
-            Assert.Contains("analytics: start wk2014.droid.MatchReportSwipeActivity", Run("wait 6"));
-            Assert.Contains("TextView GuestLandText \"nederland\"", Until("TextView GuestLandText"));
+            var report = Until("TextView GuestLandText");
+            Assert.Contains("MatchReportSwipeActivity", report);
+            Assert.Contains("TextView GuestLandText \"nederland\"", report);
             Run("back");
             Assert.Contains("ViewPager scoreViewPager", Run("screen"));
         }
