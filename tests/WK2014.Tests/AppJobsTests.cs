@@ -10,6 +10,7 @@ namespace WK2014.Tests
     /// <summary>
     /// Each job of the app driven on the stand-in phone, as a user types it, against the replacement server.
     /// </summary>
+    [Collection("server")]
     public class AppJobsTests
     {
         private static readonly Phone phone = new Phone(null);

@@ -31,7 +31,6 @@ namespace WK2014.Tests
             HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + Port);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
             Start();
-            AppDomain.CurrentDomain.ProcessExit += delegate { Stop(); };
         }
 
         public static void Use()
@@ -98,6 +97,23 @@ namespace WK2014.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file, target);
             }
+        }
+    }
+
+    /// <summary>
+    /// The tests that use the replacement server share it; it stops when they are done.
+    /// </summary>
+    [Xunit.CollectionDefinition("server")]
+    public class ServerCollection : Xunit.ICollectionFixture<ServerCollection>, IDisposable
+    {
+        public ServerCollection()
+        {
+            ServerFixture.Use();
+        }
+
+        public void Dispose()
+        {
+            ServerFixture.Stop();
         }
     }
 }

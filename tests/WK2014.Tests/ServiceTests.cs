@@ -13,6 +13,7 @@ namespace WK2014.Tests
     /// <summary>
     /// The core's update jobs and service calls against the replacement server.
     /// </summary>
+    [Collection("server")]
     public class ServiceTests
     {
         public ServiceTests()
