@@ -23,6 +23,21 @@ namespace WK2014
         }
 
         /// <summary>
+        /// Een tekst in het tekst-template; lege template blijft leeg
+        /// </summary>
+        public static string GetTekstHtml(string content)
+        {
+            var template = GetEmbeddedResource("Html.Template_Tekst.html");
+            if (!String.IsNullOrEmpty(template))
+            {
+                template = template.Replace("[#CONTENT#]", content);
+                // remove unwanted tags
+                template = CleanTags(template);
+            }
+            return template;
+        }
+
+        /// <summary>
         /// Verwijdert de placeholders ([#...#]) die niet vervangen zijn
         /// </summary>
         public static string CleanTags(string html)

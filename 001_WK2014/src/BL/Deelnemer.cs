@@ -27,16 +27,7 @@ namespace WK2014.BL
 
         public string BeschrijvingHtml
         {
-            get
-            {
-                var template = Utils.GetEmbeddedResource("Html.Template_Tekst.html");
-                if (!String.IsNullOrEmpty(template))
-                {
-                    template = template.Replace("[#CONTENT#]", this.Beschrijving);
-                    template = Utils.CleanTags(template);
-                }
-                return template;
-            }
+            get { return Utils.GetTekstHtml(this.Beschrijving); }
         }
 
         public string AfbeeldingUrl

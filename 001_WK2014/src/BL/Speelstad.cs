@@ -25,17 +25,7 @@ namespace WK2014.BL
 
         public string BeschrijvingHtml
         {
-            get
-            {
-                var template = Utils.GetEmbeddedResource("Html.Template_Tekst.html");
-                if (!String.IsNullOrEmpty(template))
-                {
-                    template = template.Replace("[#CONTENT#]", this.Beschrijving);
-                    // remove unwanted tags
-                    template = Utils.CleanTags(template);
-                }
-                return template;
-            }
+            get { return Utils.GetTekstHtml(this.Beschrijving); }
         }
         public string AfbeeldingUrl 
         { 

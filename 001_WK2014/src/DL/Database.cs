@@ -87,10 +87,15 @@ namespace WK2014.DL
                 return Connection.Query<T>(sql, args);
         }
 
-        public static void Vacuum()
+        public static void Execute(string sql, params object[] args)
         {
             lock (locker)
-                Connection.Execute("VACUUM");
+                Connection.Execute(sql, args);
+        }
+
+        public static void Vacuum()
+        {
+            Execute("VACUUM");
         }
     }
 }

@@ -54,7 +54,7 @@ namespace WK2014.SAL
             Database.ReplaceItems(items);
             if (serverUpdate != null)
             {
-                Database.Query<UpdateDevice>("DELETE FROM UpdateDevice WHERE \"Table\" = ?", table);
+                Database.Execute("DELETE FROM UpdateDevice WHERE \"Table\" = ?", table);
                 Database.SaveItems(new[] { new UpdateDevice { Table = table, EditDate = serverUpdate.EditDate } });
             }
             return true;
