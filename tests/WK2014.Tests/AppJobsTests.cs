@@ -122,7 +122,7 @@ namespace WK2014.Tests
             Assert.Contains("ListView live_form_list rows=1", live);
             Assert.Contains("refreshing", Run("refresh swiperefresh"));
             Assert.Contains("analytics: start wk2014.droid.MatchReportSwipeActivity", Run("item live_form_list 0"));
-            Assert.Contains("TextView HomeLandText \"brazilië\"", Run("screen"));
+            Assert.Contains("TextView HomeLandText \"brazilië\"", Until("TextView HomeLandText \"brazilië\""));
         }
 
         [Fact]
@@ -322,7 +322,7 @@ namespace WK2014.Tests
             Assert.Contains("notification: SellaVel WK2014: Goal voor Oranje!", Run("push 7 Goal voor Oranje!"));
             Run("notification");
             Until("SplashBanner");
-            var report = Until("TextView GuestLandText");
+            var report = Until("TextView GuestLandText \"nederland\"");
             Assert.Contains("MatchReportSwipeActivity", report);
             Assert.Contains("TextView GuestLandText \"nederland\"", report);
             Run("back");
