@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 using WK2014;
 using WK2014.BL;
 using WK2014.SAL.Data;
@@ -32,6 +34,7 @@ namespace WK2014.Tests
         {
             Assert.Equal("goal!", new Event { Minuut = "12", Langetekst = "Min 11: Goal!" }.Message);
             Assert.Equal("corner", new Event { Minuut = "12", Langetekst = "Min 12: Corner" }.Message);
+            Assert.Equal("min 45+2: goal!", new Event { Minuut = "45+2", Langetekst = "Min 45+2: Goal!" }.Message);
             var leeg = new Event { Minuut = "12" };
             Assert.Equal("", leeg.Message);
             Assert.False(leeg.IsMessage);
@@ -69,6 +72,14 @@ namespace WK2014.Tests
             Assert.Equal("67 %", stats.BalbezitthuisPercentage);
             Assert.Equal("33 %", stats.BalbezituitPercentage);
             Assert.Equal("", new MatchStatistics { Balbezitthuis = "0", Balbezituit = "x" }.BalbezitthuisPercentage);
+        }
+
+        [Fact]
+        public void CanceledResultRunsItsCancelHandler()
+        {
+            bool cancelled = false;
+            new WK2014.DAL.AppResult<int>(Task.FromCanceled<int>(new CancellationToken(true))).OnCancelled(r => cancelled = true);
+            Assert.True(SpinWait.SpinUntil(() => cancelled, 5000));
         }
 
         [Fact]

@@ -120,10 +120,11 @@ namespace WK2014.DAL
         /// <returns>Achtergrondtaak</returns>
         public IAppResult<T> OnCancelled(Action<T> action)
         {
+            // A canceled task has no result to read, so the callback gets default(T).
             BackgroundTask.ContinueWith(t =>
             {
-                action.ExecuteAndReportErrors(t.Result);
-                return t.Result;
+                action.ExecuteAndReportErrors(default(T));
+                return default(T);
 
             }, TaskContinuationOptions.OnlyOnCanceled | TaskContinuationOptions.ExecuteSynchronously);
             return this;
@@ -154,11 +155,12 @@ namespace WK2014.DAL
         /// <returns>Achtergrondtaak</returns>
         public IAppResult<T> OnAlways(Action action)
         {
-            // Runs after every outcome: completed, canceled or faulted.
+            // Runs after every outcome: completed, canceled or faulted; only a completed task has a
+            // result to read.
             BackgroundTask.ContinueWith(t =>
             {
                 action.ExecuteAndReportErrors();
-                return t.Result;
+                return t.Status == TaskStatus.RanToCompletion ? t.Result : default(T);
 
             },
                 TaskContinuationOptions.ExecuteSynchronously);

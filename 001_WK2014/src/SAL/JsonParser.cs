@@ -40,7 +40,8 @@ namespace WK2014.SAL
 
         public YoutubeData GetYoutubeData(string resource)
         {
-            resource = "uploads?v=2&alt=jsonc&max-results=3";
+            // Without a resource of its own the caller gets the newest three uploads
+            resource = resource ?? "uploads?v=2&alt=jsonc&max-results=3";
             var response = _restClient.Execute<YouTubeResponse>(_baseUrl, HttpMethod.Get, resource, null, null, null);
             // A reply without a data block yields an empty YoutubeData instead of null.
             var plannings = response.Data.Data ?? new YoutubeData();

@@ -100,8 +100,8 @@ namespace WK2014.BL.Managers
             // Nieuws aan het bijwerken, dan stoppen
             if (IsUpdating)
             {
-                // Checked outside the lock, and this exit raises no UpdateFinished, so a caller
-                // waiting for that event gets nothing while a refresh is running.
+                // Checked again inside the lock below. This exit raises no UpdateFinished, so a
+                // caller waiting for that event gets nothing while a refresh is running.
                 return;
             }
 
@@ -129,6 +129,10 @@ namespace WK2014.BL.Managers
             // Alles OK -> Update nieuws
             lock (locker)
             {
+                // A second caller that passed the first check together with this one stops here
+                if (IsUpdating)
+                    return;
+
                 // Event broadcasten
                 UpdateStarted(null, EventArgs.Empty);
                 // Set inside the lock but cleared only in the second Refresh callback, so for the

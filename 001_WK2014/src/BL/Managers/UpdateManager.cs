@@ -132,10 +132,12 @@ namespace WK2014.BL.Managers
                 catch (Exception ex)
                 {
                     // Any exception skips the remaining tables. Tables already updated keep their
-                    // new data, yet DataChanged is false and the memory cache is not cleared.
+                    // new data, so DataChanged still reports them and the memory cache is cleared.
                     Debug.WriteLine("[UpdateManager]-[Update] : [ERROR] -> " + ex.Message);
-                    args.DataChanged = false;
+                    args.DataChanged = DataUpdated;
                     args.Success = false;
+                    if (DataUpdated)
+                        DataManager.ClearMemoryCache();
                 }
                 // Handlers run while the lock is held and IsUpdating is still true.
                 UpdateFinished(null, args);

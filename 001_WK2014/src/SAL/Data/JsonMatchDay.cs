@@ -295,12 +295,14 @@ namespace WK2014.SAL.Data
                     // Lowercases the whole commentary, then removes every "min N:" tag for both
                     // the previous minute and the current one. With Minuut "12" and Langetekst
                     // "Min 11: Goal!" this returns "goal!". Replace removes each occurrence, not
-                    // just a leading one.
-                    var message = Langetekst.ToLowerCase().Replace("min " + (Convert.ToInt16(Minuut) - 1).ToString().ToLowerCase() + ":", "").Trim();
+                    // just a leading one. An empty or non-numeric minute such as "45+2" counts as
+                    // 0, so its text is kept as it is.
+                    short minuut;
+                    short.TryParse(Minuut, out minuut);
+                    var message = Langetekst.ToLowerCase().Replace("min " + (minuut - 1).ToString().ToLowerCase() + ":", "").Trim();
                     // Runs after the trim above, so text tagged with the current minute is cleaned
-                    // as well. It parses Minuut again, so a non-numeric minute throws here
-                    // whenever Langetekst is non-empty.
-                    message = message.Replace("min " + Convert.ToInt16(Minuut).ToString().ToLowerCase() + ":", "").Trim();
+                    // as well.
+                    message = message.Replace("min " + minuut.ToString().ToLowerCase() + ":", "").Trim();
                     result = message;
                 }
                 return result;
@@ -326,15 +328,16 @@ namespace WK2014.SAL.Data
                 if (soort == "kaart")
                 {
                     // Only "r" and "rd" count as red. "2g" means a second yellow, and any other
-                    // colour code, including an empty one, is treated as a plain yellow.
+                    // colour code, including an empty or missing one, is treated as a plain yellow.
                     // Kaartkleur is read only for card events.
-                    if (Kaartkleur.ToLowerCase() == "r" || Kaartkleur.ToLowerCase() == "rd")
+                    var kleur = !string.IsNullOrEmpty(Kaartkleur) ? Kaartkleur.ToLowerCase() : "";
+                    if (kleur == "r" || kleur == "rd")
                     {
                         return MatchEventType.KAARTROOD;
                     }
                     else
                     {
-                        return Kaartkleur.ToLowerCase() == "2g" ? MatchEventType.KAARTGEEL2 : MatchEventType.KAARTGEEL1;
+                        return kleur == "2g" ? MatchEventType.KAARTGEEL2 : MatchEventType.KAARTGEEL1;
                     }
                 }
                 else if (soort == "wissel")

@@ -279,19 +279,20 @@ namespace WK2014.SAL.Data
         /// This is recomputed on every read, so each percentage getter parses both strings again.
         /// It is not cached, so it always reflects the current property values.
         /// </summary>
-        public int BalbezitTotaal
+        public float BalbezitTotaal
         {
             get
             {
-                int home;
-                // When TryParse fails, home is set to 0. A null, empty or non-integer value such
-                // as "55.5" therefore counts as 0 in the total.
-                Int32.TryParse(Balbezitthuis, out home);
+                float home;
+                // When TryParse fails, home is set to 0, so a null or empty value counts as 0 in
+                // the total. Values are read as the feed writes them ("55.5"), whatever the
+                // device's regional settings, just as the two percentages below read them.
+                float.TryParse(Balbezitthuis, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out home);
 
-                int away;
-                Int32.TryParse(Balbezituit, out away);
+                float away;
+                float.TryParse(Balbezituit, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out away);
 
-                int total = home + away;
+                float total = home + away;
 
                 return total;
             }
@@ -304,7 +305,7 @@ namespace WK2014.SAL.Data
                 try
                 {
                     float balbezitthuis;
-                    float.TryParse(Balbezitthuis, out balbezitthuis);
+                    float.TryParse(Balbezitthuis, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out balbezitthuis);
 
                     // If neither side parses to a positive total, the text is empty. Without this
                     // check the float division would give NaN or infinity rather than throw, and
@@ -335,7 +336,7 @@ namespace WK2014.SAL.Data
                 try
                 {
                     float balbezituit;
-                    float.TryParse(Balbezituit, out balbezituit);
+                    float.TryParse(Balbezituit, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out balbezituit);
 
                     if (BalbezitTotaal == 0)
                         return "";
