@@ -78,8 +78,12 @@ namespace wk2014.droid
             {
                 ImageWrapper iWrapper = new ImageWrapper(iv, a);
                 // The tag records which URL this view last asked for, since list rows reuse their
-                // views.
-                iv.Tag = uri.ToString();
+                // views. A list row sets it on the UI thread before it queues this call, so a late
+                // call for an older URL finds another one there and leaves the view alone.
+                if (iv.Tag == null)
+                    iv.Tag = url;
+                else if (iv.Tag.ToString() != url)
+                    return;
                 var imageDrawable = ImageLoader.DefaultRequestImage(uri, iWrapper);
 
                 // A null result means the image was not ready yet; with show false the image is
@@ -90,7 +94,8 @@ namespace wk2014.droid
                     // the UI thread.
                     a.RunOnUiThread(() =>
                     {
-                        iv.SetImageDrawable(imageDrawable);
+                        if (iv.Tag.ToString() == url)
+                            iv.SetImageDrawable(imageDrawable);
                     });
                 }
             }
@@ -118,7 +123,7 @@ namespace wk2014.droid
 
                 // Status codes 200 to 399 count as available; anything else, or any exception,
                 // returns false.
-                if (rc >= Java.Net.HttpStatus.NotFound || rc < Java.Net.HttpStatus.Ok)
+                if (rc >= Java.Net.HttpStatus.BadRequest || rc < Java.Net.HttpStatus.Ok)
                 {
                     Log(Url.ToString() + " NIET BESCHIKBAAR");
                     return false;

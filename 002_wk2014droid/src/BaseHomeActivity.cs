@@ -75,7 +75,9 @@ namespace wk2014.droid
 
 		protected override void OnCreate (Bundle bundle)
 		{
-			base.OnCreate (bundle);
+			// The saved state is not handed on: the system would rebuild the shown fragment from it,
+			// and the fragments have no empty constructor. OnCreate shows the home screen anew.
+			base.OnCreate (null);
 
 			// Translation animation on views is used only above API level 11; at 11 or below the
 			// menus are moved with layout margins instead.
@@ -112,12 +114,13 @@ namespace wk2014.droid
 		void getLive()
 		{
 			liveResult = AppData.GetMatchesToday();
-			liveResult.OnSuccess(matches => this.RunOnUiThread(setLive ));
+			liveResult.OnSuccess(matches => this.RunOnUiThread(() => setLive (matches)));
 			liveResult.OnError (ex => {
 				noLiveDataView.Visibility = ViewStates.Visible;
 				liveList.Visibility = ViewStates.Invisible;
 			});
 			liveResult.OnAlways (() => { 
+				RunOnUiThread (() => FindViewById<SwipeRefreshLayout> (Resource.Id.swiperefresh).Refreshing = false);
 			});
 		}
 
@@ -125,9 +128,8 @@ namespace wk2014.droid
 		/// An empty list hides the match list completely and shows the no-data view; otherwise a
 		/// new adapter is made each time with the fresh matches.
 		/// </summary>
-		void setLive ()
+		void setLive (List<Match> matches)
 		{
-			List<Match> matches = liveResult.Result;
 			var count = matches.Count;
 			if(count == 0)
 			{
@@ -144,12 +146,11 @@ namespace wk2014.droid
 		}
 
 		/// <summary>
-		/// The position indexes liveResult directly, so the list must still be the one that adapter
-		/// was built from.
+		/// The position indexes the list the shown adapter was built from, not a newer request.
 		/// </summary>
 		void liveItemClick (object sender, ListView.ItemClickEventArgs e)
 		{
-            getReportItem(liveResult.Result[e.Position].WedstrijdNummer);
+            getReportItem(liveListAdapter[e.Position].WedstrijdNummer);
 		}
 
         public void getReportItem(string reportId)
@@ -451,12 +452,10 @@ namespace wk2014.droid
                 , Resource.Color.pull_to_refresh_darker
             );
 
-            // The spinner is stopped right after the request is started, not when the matches have
-            // loaded.
+            // The spinner is stopped in getLive, once the request has ended.
             refresher.Refresh += async (a, e) =>
             {
                 await RefreshLive();
-                refresher.Refreshing = false;
             };
 
             rightMenuButton = FindViewById<RelativeLayout>(Resource.Id.righMenuButton);
@@ -863,12 +862,13 @@ namespace wk2014.droid
             // recycled row never shows the previous match's flags while the new ones load.
             homeFlag.SetImageDrawable(context.Resources.GetDrawable(Resource.Drawable.flag_oranje_square));
             guestFlag.SetImageDrawable(context.Resources.GetDrawable(Resource.Drawable.flag_oranje_square));
+            // The URLs this row wants now: a late download for the row's previous match is not shown
+            homeFlag.Tag = items[position].Deelnemer1.AfbeeldingUrl ?? "";
+            guestFlag.Tag = items[position].Deelnemer2.AfbeeldingUrl ?? "";
 
             if (!String.IsNullOrEmpty(items[position].Deelnemer1.AfbeeldingUrl))
             {
-                // The download runs on a pool thread and captures the ImageView; if the row is
-                // recycled before it finishes, the image lands on whatever match the view now
-                // shows.
+                // The download runs on a pool thread and captures the ImageView.
                 System.Threading.ThreadPool.QueueUserWorkItem(o =>
                 {
                     AppUtils.DownloadImage(context, homeFlag, items[position].Deelnemer1.AfbeeldingUrl, true);

@@ -49,6 +49,8 @@ namespace wk2014.droid
  
             var img = view.FindViewById<ImageView>(Resource.Id.stadImage);
             img.SetImageDrawable(null);
+            // The URL this row wants now: a late download for the row's previous city is not shown
+            img.Tag = items[position].AfbeeldingUrl ?? "";
 
             ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(context, img, items[position].AfbeeldingUrl, true                ));
             

@@ -73,6 +73,7 @@ namespace wk2014.droid
         RelativeLayout noDataView;
         RelativeLayout score_pager;
         TextView noDataText;
+        string nederlandNoDataText;
 
 
 
@@ -142,11 +143,12 @@ namespace wk2014.droid
             {
                 tv.SetTextColor(Resources.GetColor(Resource.Color.orange));
                 scorePageAdapter.tabIndex = Enums.TabHome.Nederland;
-                // With no matches the pager is hidden and the no-data view shown; this branch
-                // leaves noDataText as it was, unlike the other two tabs.
+                // With no matches the pager is hidden and the no-data view shown, with the layout's
+                // own text, which the other two tabs replace with theirs.
                 if (DataManager.GetMatchesNederland().Count <= 0)
                 {
                     noDataView.Visibility = ViewStates.Visible;
+                    noDataText.Text = nederlandNoDataText;
                     scoreViewPager.Visibility = ViewStates.Gone;
                     score_pager.Visibility = ViewStates.Gone;
 
@@ -319,6 +321,7 @@ namespace wk2014.droid
             score_pager = view.FindViewById(Resource.Id.score_pager) as RelativeLayout;
             noDataView = view.FindViewById(Resource.Id.noDataView) as RelativeLayout;
             noDataText = view.FindViewById(Resource.Id.noDataText) as TextView;
+            nederlandNoDataText = noDataText.Text;
             noDataText.SetTypeface(typeface, TypefaceStyle.Normal);
 
         }

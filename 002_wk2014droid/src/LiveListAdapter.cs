@@ -107,7 +107,8 @@ namespace wk2014.droid
             placeTime.Text = items[position].PlaceTime.ToLower();
             
             // Competition, Deelnemer1 and Deelnemer2 are dereferenced directly, so every match
-            // needs all three set.
+            // needs all three set. An empty value leaves its text empty, not the previous match's.
+            txtDate.Text = txtHomeTeam.Text = txtGuestTeam.Text = "";
             if (!String.IsNullOrEmpty(items[position].Competition.Klasse))
             {
                 txtDate.Text = items[position].Competition.Klasse.ToLower();
@@ -126,9 +127,11 @@ namespace wk2014.droid
             // match's flag while the download runs.
             guestFlag.SetImageDrawable(context.Resources.GetDrawable(Resource.Drawable.img_default_flag));
             homeFlag.SetImageDrawable(context.Resources.GetDrawable(Resource.Drawable.img_default_flag));
+            // The URLs this row wants now: a late download for the row's previous match is not shown
+            homeFlag.Tag = items[position].Deelnemer1.AfbeeldingUrl ?? "";
+            guestFlag.Tag = items[position].Deelnemer2.AfbeeldingUrl ?? "";
             if(!String.IsNullOrEmpty(items[position].Deelnemer1.AfbeeldingUrl)){
-                // The download runs on a pool thread and captures this row's ImageView; if the row
-                // is recycled before it finishes, the image can land on a different match.
+                // The download runs on a pool thread and captures this row's ImageView.
                 ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(context,homeFlag,items[position].Deelnemer1.AfbeeldingUrl,true));
             }
             if (!String.IsNullOrEmpty(items[position].Deelnemer2.AfbeeldingUrl))

@@ -154,6 +154,7 @@ namespace wk2014.droid
                 setTab(activeTab, true);
             }
 
+            pager.PageSelected -= onPageSelected;
             pager.PageSelected += onPageSelected;
         }
 

@@ -167,12 +167,10 @@ namespace wk2014.droid
                 Resource.Color.TabTextUnselected,
                 Resource.Color.RedIsh);
 
-			// The spinner is cleared as soon as RefreshData returns. RefreshData only starts
-			// getData and does not wait for the result, so the spinner can vanish before the new
-			// data arrives.
+			// RefreshData only starts getData and does not wait for the result; getData clears the
+			// spinner once the load has ended.
 			refresher.Refresh += async (object sender, EventArgs e) => {
 				await RefreshData ();
-				refresher.Refreshing = false;
 			};
 			
 			// Refresh stays off until setData has filled the screen, so a pull cannot start a load
@@ -187,8 +185,7 @@ namespace wk2014.droid
 			noReportView.Touch += new EventHandler<View.TouchEventArgs>(onHeaderTouch);
 			noStatsView.Touch += new EventHandler<View.TouchEventArgs>(onHeaderTouch);
 				
-			// Closed in setData. On the error path nothing dismisses it, so after a failed load it
-			// stays open.
+			// Closed in setData, or in getData when the load fails.
 			ProgDialog = ProgressDialog.Show (this, string.Empty, string.Empty);
 			ProgDialog.SetContentView (Resource.Layout.ProgressDialog);
 			
@@ -213,11 +210,16 @@ namespace wk2014.droid
 
 				RunOnUiThread (delegate () {
 					setData ();
+					refresher.Refreshing = false;
 				});
 			});
 			
 			detailResult.OnError (delegate(AggregateException ex) {				
 				AppUtils.Log (" --- match report error");
+				RunOnUiThread (delegate () {
+					ProgDialog.Dismiss ();
+					refresher.Refreshing = false;
+				});
 			});
 			
 			detailResult.OnAlways (delegate() {
@@ -336,9 +338,9 @@ namespace wk2014.droid
 					progressList.Adapter = progressListAdapter;
 					progressListAdapter.NotifyDataSetChanged ();
 					progressList.InvalidateViews ();
-					// setData runs again on every refresh, and each run adds one more handler to
-					// this list. onListScroll only sets a flag, so the extra calls repeat the same
-					// result.
+					// setData runs again on every refresh, so the handler is taken off before it is
+					// added, leaving one handler on each list.
+					progressList.Scroll -= onListScroll;
 					progressList.Scroll += new EventHandler<AbsListView.ScrollEventArgs>(onListScroll);
 					
 					progressList.Visibility = ViewStates.Visible;
@@ -354,6 +356,7 @@ namespace wk2014.droid
 					lineUpList.Adapter = lineupListAdapter;
 					lineupListAdapter.NotifyDataSetChanged ();
 					lineUpList.InvalidateViews ();
+					lineUpList.Scroll -= onListScroll;
 					lineUpList.Scroll += new EventHandler<AbsListView.ScrollEventArgs>(onListScroll);
 					
 					lineUpList.Visibility = ViewStates.Visible;
@@ -369,6 +372,7 @@ namespace wk2014.droid
 					reportList.Adapter = reportListAdapter;
 					reportListAdapter.NotifyDataSetChanged ();
 					reportList.InvalidateViews ();
+					reportList.Scroll -= onListScroll;
 					reportList.Scroll += new EventHandler<AbsListView.ScrollEventArgs>(onListScroll);
 					
 					reportList.Visibility = ViewStates.Visible;
@@ -401,6 +405,7 @@ namespace wk2014.droid
 					statsList.Adapter = statsListAdapter;
 					statsListAdapter.NotifyDataSetChanged ();
 					statsList.InvalidateViews ();
+					statsList.Scroll -= onListScroll;
 					statsList.Scroll += new EventHandler<AbsListView.ScrollEventArgs>(onListScroll);
 					
 					statsList.Visibility = ViewStates.Visible;
@@ -422,7 +427,8 @@ namespace wk2014.droid
 					setTab (activeTab);
 				}
 				
-				// This is added again on each setData. Extra calls only select the same tab again.
+				// setData runs again on every refresh, so the handler is taken off before it is added.
+				pager.PageSelected -= onPageSelected;
 				pager.PageSelected += new EventHandler<ViewPager.PageSelectedEventArgs>(onPageSelected);
 			}
 		}

@@ -53,6 +53,8 @@ namespace wk2014.droid
 
             // Clears the icon left over from a reused row before the new one loads.
             img.SetImageDrawable(null);
+            // The URL this row wants now: a late download for the row's previous item is not shown
+            img.Tag = items[position].IcoonUrl ?? "";
             // The download runs on a pool thread so the list does not block while scrolling; the
             // lambda keeps position and img.
             System.Threading.ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(context, img, items[position].IcoonUrl, true));

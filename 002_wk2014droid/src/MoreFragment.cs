@@ -116,9 +116,8 @@ namespace wk2014.droid
 		}
 
 		void SetData() {
-			// Appending to the shared list means each call adds another settings row if SetData
-			// runs more than once on the same list.
-			if (this.enableSettings) {
+			// The settings row is appended once, even when SetData runs again on the same list.
+			if (this.enableSettings && !items.Exists(p => p.Id == "wk2014settings")) {
 				Pagina settings = new Pagina();
 				settings.Naam = "Meldingen";
 				settings.Id = "wk2014settings";

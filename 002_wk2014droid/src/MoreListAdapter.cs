@@ -53,8 +53,8 @@ namespace wk2014.droid
 
 
         /// <summary>
-        /// The two layouts are taken from convertView without checking its type, so a recycled row
-        /// of the other kind can be handed back.
+        /// A recycled convertView is only taken when it is of the row's own kind: the settings layout
+        /// is the one with txtStatus.
         /// </summary>
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -63,7 +63,7 @@ namespace wk2014.droid
             if (items[position].Id == "wk2014settings")
             {
 
-                view = convertView ?? context.LayoutInflater.Inflate(Resource.Layout.listitem_more_settings, parent, false) as LinearLayout;
+                view = convertView != null && convertView.FindViewById(Resource.Id.txtStatus) != null ? convertView : context.LayoutInflater.Inflate(Resource.Layout.listitem_more_settings, parent, false) as LinearLayout;
 
                 txtMoreItem = view.FindViewById<TextView>(Resource.Id.txtStatus);
                 txtMoreItem.SetTypeface(typeface, TypefaceStyle.Normal);
@@ -84,7 +84,7 @@ namespace wk2014.droid
             }
             else
             {
-                view = convertView ?? context.LayoutInflater.Inflate(Resource.Layout.listitem_more, parent, false) as LinearLayout;
+                view = convertView != null && convertView.FindViewById(Resource.Id.txtStatus) == null ? convertView : context.LayoutInflater.Inflate(Resource.Layout.listitem_more, parent, false) as LinearLayout;
                                 
             }
             txtMoreItem = view.FindViewById<TextView>(Resource.Id.txtContent);
@@ -93,14 +93,15 @@ namespace wk2014.droid
             ImageView img = view.FindViewById<ImageView>(Resource.Id.img);
             // Cleared first so a recycled row never shows a previous icon while the download runs.
             img.SetImageDrawable(null);
+            // The URL this row wants now: a late download for the row's previous entry is not shown
+            img.Tag = items[position].IcoonUrl ?? "";
             if (items[position].Id == "wk2014settings")
             {
                 img.SetImageDrawable(context.Resources.GetDrawable(Resource.Drawable.ic_settings));
             }
             else
             {
-                // Downloads on a pool thread into this row's ImageView; a recycled row can briefly
-                // get another entry's icon.
+                // Downloads on a pool thread into this row's ImageView.
                 ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(context, img, items[position].IcoonUrl, true));
             }
             return view;

@@ -28,6 +28,7 @@ namespace wk2014.droid
         Typeface typeface;
         List<RSSEntry> items;
         View view;
+        EventHandler newsUpdated;
 
         
 
@@ -47,17 +48,15 @@ namespace wk2014.droid
         {
             SwipeRefreshLayout refresher = view.FindViewById<SwipeRefreshLayout>(Resource.Id.refresher);
             refresher.SetColorScheme(Resource.Color.orange, Resource.Color.darkblue, Resource.Color.lightblue, Resource.Color.white);
-            // The spinner stops as soon as RefreshLive returns, which happens right after it
-            // starts the update, not when the data arrives; the list reloads later through
-            // UpdateFinished.
+            // RefreshLive returns right after it starts the update; the list reloads and the
+            // spinner stops when the data arrives, through UpdateFinished.
             refresher.Refresh += async (sender, e) =>
             {
                 await RefreshLive();
-                refresher.Refreshing = false;
             };  
-            // A static event; a new handler is added on every view creation and never removed. The
-            // Activity null check skips updates while detached.
-            NewsManager.UpdateFinished += (sender, e) =>
+            // A static event; the handler added on each view creation is removed again in
+            // OnDestroyView. The Activity null check skips updates while detached.
+            newsUpdated = (sender, e) =>
                 {
                     AppUtils.Log("UpdateFinished");
                     if (Activity != null)
@@ -65,11 +64,13 @@ namespace wk2014.droid
                         Activity.RunOnUiThread(() =>
                         {
                             setData();
+                            refresher.Refreshing = false;
                         });
                     }
 
 
                 };
+            NewsManager.UpdateFinished += newsUpdated;
 
         }
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -84,8 +85,17 @@ namespace wk2014.droid
             return view;
         }
 
+        public override void OnDestroyView()
+        {
+            NewsManager.UpdateFinished -= newsUpdated;
+            base.OnDestroyView();
+        }
+
         private void onNewsItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
+            // The banner row opens no article
+            if (items[e.Position].Title == "banner")
+                return;
             Intent intent = new Intent(context, typeof(NewsSwipeDetailActivity));
             // Rows after the banner row sit one place further than their entry in the news list
             intent.PutExtra("index", e.Position > 4 && items[4].Title == "banner" ? e.Position - 1 : e.Position);

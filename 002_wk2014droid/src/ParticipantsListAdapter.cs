@@ -46,6 +46,8 @@ namespace wk2014.droid
 
             ImageView flag = view.FindViewById<ImageView>(Resource.Id.flag);
             flag.SetImageDrawable(context.Resources.GetDrawable(Resource.Drawable.flag_placeholder));
+            // The URL this row wants now: a late download for the row's previous team is not shown
+            flag.Tag = items[position].AfbeeldingUrl ?? "";
 
             if (!String.IsNullOrEmpty(items[position].AfbeeldingUrl))
             {

@@ -56,6 +56,8 @@ namespace wk2014.droid
             // The generic flag is set first so a recycled row never keeps the previous team's flag
             // while the download runs in the background.
             flag.SetImageDrawable(context.Resources.GetDrawable(Resource.Drawable.generic_flag));
+            // The URL this row wants now: a late download for the row's previous team is not shown
+            flag.Tag = items[position].Deelnemer.AfbeeldingUrl ?? "";
             if(!string.IsNullOrEmpty(items[position].Deelnemer.AfbeeldingUrl))
             System.Threading.ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(context, flag, items[position].Deelnemer.AfbeeldingUrl,true));
             name.SetTypeface(typeface, TypefaceStyle.Normal);

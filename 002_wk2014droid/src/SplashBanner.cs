@@ -68,6 +68,15 @@ namespace wk2014.droid
 
         }
 
+        /// <summary>
+        /// Once the banner is gone, for instance after back, the countdown opens nothing.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            doorgegaan = true;
+            base.OnDestroy();
+        }
+
         public void NaarTab()
         {
             if (!doorgegaan)

@@ -80,7 +80,8 @@ namespace wk2014.droid
                         }
                         i++;
                     }
-                    goToIndex = 0;
+                    if (goToIndex == -1)
+                        goToIndex = 0;
                 }
             }
         }

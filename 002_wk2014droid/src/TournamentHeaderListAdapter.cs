@@ -213,6 +213,8 @@ namespace wk2014.droid
             
             placetime.Text = items[position].PlaceTime.ToLower();
             
+            // An empty value leaves its text empty, not the previous match's
+            game.Text = hometeam.Text = guestteam.Text = "";
             if (!string.IsNullOrEmpty(items[position].FaseMatchNumber))
                 game.Text = items[position].FaseMatchNumber.ToLower();
             if (!string.IsNullOrEmpty(items[position].ClubNaam1))
@@ -223,6 +225,9 @@ namespace wk2014.droid
             // while the download runs on the thread pool.
             guestFlag.SetImageDrawable(context.Resources.GetDrawable(Resource.Drawable.generic_flag));
             homeFlag.SetImageDrawable(context.Resources.GetDrawable(Resource.Drawable.generic_flag));
+            // The URLs this row wants now: a late download for the row's previous match is not shown
+            homeFlag.Tag = items[position].Deelnemer1.AfbeeldingUrl ?? "";
+            guestFlag.Tag = items[position].Deelnemer2.AfbeeldingUrl ?? "";
             if (!string.IsNullOrEmpty(items[position].Deelnemer1.AfbeeldingUrl))
                 ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(context, homeFlag, items[position].Deelnemer1.AfbeeldingUrl, true));
             if (!string.IsNullOrEmpty(items[position].Deelnemer2.AfbeeldingUrl))

@@ -55,7 +55,7 @@ namespace Java.Lang
 
 namespace Java.Net
 {
-    public enum HttpStatus { Ok = 200, NotFound = 404 }
+    public enum HttpStatus { Ok = 200, BadRequest = 400 }
 
     public class URL : Java.Lang.Object
     {

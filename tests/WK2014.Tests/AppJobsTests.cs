@@ -71,6 +71,12 @@ namespace WK2014.Tests
             Assert.Contains("Button btnDoorgaan \"sluiten\"", banner);
             Assert.Contains("analytics: start wk2014.droid.MainActivity", Run("wait 6"));
             Assert.Contains("ViewPager scoreViewPager", Run("screen"));
+
+            // Back on the banner leaves the app, and its countdown then opens nothing
+            phone.Start();
+            Until("SplashBanner");
+            Assert.Contains("app closed", Run("back"));
+            Assert.DoesNotContain("MainActivity", Run("wait 6"));
         }
 
         [Fact]
@@ -132,6 +138,7 @@ namespace WK2014.Tests
             Menu(1);
             var list = Run("screen");
             Assert.Equal(4, RowOf(list, "WebView bannerview"));
+            Assert.DoesNotContain("NewsSwipeDetailActivity", Run("item newsList 4"));
 
             var feed = Path.Combine(ServerFixture.DataDir, "rss", "wk2014.xml");
             var xml = File.ReadAllText(feed);
@@ -222,6 +229,21 @@ namespace WK2014.Tests
             Assert.DoesNotContain("progressList", empty);
             Run("page ViewPager 3");
             Assert.Contains("TextView noStats \"Nog geen", Run("screen"));
+
+            // A report that fails to load closes its progress dialog, so back leaves it
+            var broken = Path.Combine(ServerFixture.DataDir, "dws", "reports", "9.json");
+            File.WriteAllText(broken, "{");
+            try
+            {
+                Run("back");
+                Run("item tournament_list " + RowOf(schedule, "\"australië\"", "\"nederland\""));
+                Assert.DoesNotContain("a dialog is showing", Run("back"));
+                Assert.Contains("tournament_list", Run("screen"));
+            }
+            finally
+            {
+                File.Delete(broken);
+            }
         }
 
         [Fact]

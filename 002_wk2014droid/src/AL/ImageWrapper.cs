@@ -24,7 +24,7 @@ namespace wk2014.droid.AL
             activity.RunOnUiThread(() =>
             {
                 // A reused list row may ask for another image meanwhile; its tag holds the URL it wants now
-                if (imageView.Tag != null && imageView.Tag.ToString() == uri.ToString())
+                if (imageView.Tag != null && imageView.Tag.ToString() == uri.OriginalString)
                     imageView.SetImageDrawable(ImageLoader.DefaultRequestImage(uri, this));
             });
         }
