@@ -60,7 +60,7 @@ namespace WK2014.Tests
         {
             DataManager.SetMatchesCompetitionNumbering("9");
             var match = DataManager.GetMatch("5");
-            Assert.Equal(2, match.MatchNumberInCompetion);
+            Assert.Equal(2, match.MatchNumberInCompetition);
             Assert.Equal("achtste finale 2", match.FaseMatchNumber);
             Assert.Equal("Groep A", DataManager.GetMatch("1").FaseMatchNumber);
             Assert.Equal("groepsfase", DataManager.GetMatch("1").Fase);

@@ -44,7 +44,7 @@ namespace WK2014.BL
         public string CompNummer { get; set; }
 
         [Ignore]
-        public int MatchNumberInCompetion { get; set; }
+        public int MatchNumberInCompetition { get; set; }
 
         Competition _Competition;
         public Competition Competition
@@ -75,7 +75,7 @@ namespace WK2014.BL
                 var fasenumber = Competition.Klasse;
                 if (Fase.ToLowerCase().Contains("finales"))
                 {
-                    fasenumber = Fase.ToLowerCase().Replace("finales", "finale") + " " + MatchNumberInCompetion;
+                    fasenumber = Fase.ToLowerCase().Replace("finales", "finale") + " " + MatchNumberInCompetition;
                 }
 
                 return fasenumber;

@@ -28,7 +28,7 @@ namespace WK2014.BL
         {
             get
             {
-                // A stored number not defined in ScreenType falls back to Pagina.
+                // A stored number not defined in ScreenType falls back to HTMLPAGINA.
                 return Enum.IsDefined(typeof(ScreenType), Screentype) ? (ScreenType) Screentype : ScreenType.HTMLPAGINA;
             }
         }

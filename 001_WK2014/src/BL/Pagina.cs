@@ -94,7 +94,7 @@ namespace WK2014.BL
 
         public ScreenType Type
         {
-            // Stored numbers that ScreenType does not define fall back to Default instead of
+            // Stored numbers that ScreenType does not define fall back to HTMLPAGINA instead of
             // producing an undefined enum value.
             get { return Enum.IsDefined(typeof(ScreenType), this.Screentype) ? (ScreenType)(this.Screentype) : ScreenType.HTMLPAGINA; }
         }

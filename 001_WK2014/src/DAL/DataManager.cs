@@ -176,7 +176,7 @@ namespace WK2014.DAL
         {
             int number = 1;
             foreach (var match in GetMatches().Where(item => item.CompNummer == compnummer).OrderBy(item => item.Datum))
-                match.MatchNumberInCompetion = number++;
+                match.MatchNumberInCompetition = number++;
         }
 
         public static List<Ranking> GetRankings()

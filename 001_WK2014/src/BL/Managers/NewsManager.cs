@@ -140,23 +140,23 @@ namespace WK2014.BL.Managers
                 IsUpdating = true;
 
                 // Ophalen starten *
-                RSSParser<RSSEntry> _newsParser = new RSSParser<RSSEntry>(_feeds[0]);
+                RSSParser<RSSEntry> newsParser = new RSSParser<RSSEntry>(_feeds[0]);
                 // Only the first feed is fetched, even when more were added. The first callback
                 // stamps LastUpdate and replaces stored news; the second reports Success true with
                 // the parser's FeedId.
-                _newsParser.Refresh(delegate
+                newsParser.Refresh(delegate
                 {
                     // Tijdstip van laatste update bijwerken
                     LastUpdate = DateTime.Now;
 
                     // 	Oud nieuws verwijderen en nieuw nieuws opslaan
                     DataManager.DeleteNews();
-                    DataManager.SaveNews(_newsParser.AllItems);
+                    DataManager.SaveNews(newsParser.AllItems);
                 }, delegate
                 {
 
                     // Nieuws update afgerond
-                    UpdateFinished(null, new NewsUpdateFinishedEventArgs(true, _newsParser.FeedId));
+                    UpdateFinished(null, new NewsUpdateFinishedEventArgs(true, newsParser.FeedId));
                     // Cleared after the event, so handlers still see IsUpdating true and an Update
                     // call from a handler returns at once.
                     IsUpdating = false;

@@ -44,8 +44,8 @@ namespace WK2014.BL.Managers
             Debug.WriteLine("UPDATE BACKGROUND CHECK");
             // Every call starts a new dedicated thread; concurrent updates queue on the lock in
             // UpdateApiAll.
-            ThreadStart showUpdate = delegate { Update(); };
-            new Thread(showUpdate).Start();
+            ThreadStart runUpdate = delegate { Update(); };
+            new Thread(runUpdate).Start();
         }
 
         /// <summary>

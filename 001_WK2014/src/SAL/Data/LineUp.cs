@@ -440,11 +440,11 @@ namespace WK2014.SAL.Data
             set { commentVotedata = value; }
         }
 
-        String videoRespionddata;
+        String videoResponddata;
         public String videoRespond
         {
-            get { return videoRespionddata; }
-            set { videoRespionddata = value; }
+            get { return videoResponddata; }
+            set { videoResponddata = value; }
         }
 
         String ratedata;
