@@ -63,8 +63,7 @@ namespace WK2014.BL
         {
             get
             {
-                var fase = Competition.Klasse.ToLower().Contains("groep") ? "groepsfase" : Competition.Klasse;
-                return fase;
+                return Competition.Klasse.ToLower().Contains("groep") ? "groepsfase" : Competition.Klasse;
             }
         }
 

@@ -46,7 +46,7 @@ namespace WK2014.BL
             get
             {
                 // Queries DataManager on every read; nothing is cached.
-                return DataManager.GetPaginasMenu(Id).Select(item => item).ToList();
+                return DataManager.GetPaginasMenu(Id).ToList();
             }
         }
     }

@@ -76,9 +76,7 @@ namespace WK2014.BL
 
                     if (!String.IsNullOrEmpty(this.AfbeeldingUrl))
                     {
-                        var afbeelding = String.Empty;
-
-                        afbeelding = String.Format("<img src='{0}' width='100%' />", AfbeeldingUrl);
+                        var afbeelding = String.Format("<img src='{0}' width='100%' />", AfbeeldingUrl);
 
                         template = template.Replace("[#IMAGE#]", afbeelding);
                     }

@@ -82,8 +82,7 @@ namespace WK2014.BL
                     }
                     if (!String.IsNullOrEmpty(Image))
                     {
-                        var image = "";
-                        image = "<img src='" + System.Net.WebUtility.HtmlEncode(Image).Replace("'", "&#39;") + "' width='100%' />";
+                        var image = "<img src='" + System.Net.WebUtility.HtmlEncode(Image).Replace("'", "&#39;") + "' width='100%' />";
                         template = template.Replace("[#IMAGE#]", image);
                         if (!String.IsNullOrEmpty(ImageSource))
                         {

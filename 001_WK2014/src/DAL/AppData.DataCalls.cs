@@ -132,8 +132,7 @@ namespace WK2014.DAL
         {
             AppResult<List<Match>> task = AppData.PerformWork(delegate
             {
-                List<Match> matches = WK2014.SAL.ApiParserDWS.Default.GetMatchesToday();
-                return matches;
+                return WK2014.SAL.ApiParserDWS.Default.GetMatchesToday();
             });
             return task;
         }

@@ -141,8 +141,7 @@ namespace WK2014.DAL
             // continuation itself complete.
             BackgroundTask.ContinueWith(t =>
             {
-                var content = t.Exception;
-                action.ExecuteAndReportErrors(content);
+                action.ExecuteAndReportErrors(t.Exception);
                 return default(T);
             }, TaskContinuationOptions.OnlyOnFaulted | TaskContinuationOptions.ExecuteSynchronously);
             return this;

@@ -44,8 +44,7 @@ namespace WK2014.SAL
             resource = resource ?? "uploads?v=2&alt=jsonc&max-results=3";
             var response = _restClient.Execute<YouTubeResponse>(_baseUrl, HttpMethod.Get, resource, null, null, null);
             // A reply without a data block yields an empty YoutubeData instead of null.
-            var plannings = response.Data.Data ?? new YoutubeData();
-            return (plannings);
+            return response.Data.Data ?? new YoutubeData();
         }
 
         #region Nested YouTubeType

@@ -63,8 +63,7 @@ namespace WK2014.BL.Managers
         {
             // Returns a new list, so callers can change it without altering the sequence
             // DataManager returned.
-            IList<RSSEntry> allItems = new List<RSSEntry>(DataManager.GetNews(feedid));
-            return allItems;
+            return new List<RSSEntry>(DataManager.GetNews(feedid));
         }
 
         /// <summary>

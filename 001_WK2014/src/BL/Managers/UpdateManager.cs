@@ -74,9 +74,7 @@ namespace WK2014.BL.Managers
             {
                 // On failure TryParse sets lastupdate to DateTime.MinValue, which is then
                 // returned.
-                if (DateTime.TryParse(lastUpdateString, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out lastupdate))
-                {
-                }
+                DateTime.TryParse(lastUpdateString, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out lastupdate);
             }
             return lastupdate;
         }

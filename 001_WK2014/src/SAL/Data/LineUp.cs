@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Xml.Schema;
 
 namespace WK2014.SAL.Data
 {
@@ -292,9 +291,7 @@ namespace WK2014.SAL.Data
                 float away;
                 float.TryParse(Balbezituit, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out away);
 
-                float total = home + away;
-
-                return total;
+                return home + away;
             }
         }
 
@@ -316,7 +313,7 @@ namespace WK2014.SAL.Data
                     // The share is home divided by the combined total. For example, 60 and 40 give
                     // 0.6, which P0 shows as 60 with no decimals, and 2 and 1 give 0.667, shown as
                     // 67.
-                    float percentage = (float)balbezitthuis / (float)BalbezitTotaal;
+                    float percentage = balbezitthuis / BalbezitTotaal;
 
                     // The invariant culture keeps the percent format the same whatever the
                     // device's regional settings are.
@@ -343,7 +340,7 @@ namespace WK2014.SAL.Data
 
                     // This mirrors the home share, so with a non-zero total the two fractions
                     // always add up to 1 before rounding.
-                    float percentage = (float)balbezituit / (float)BalbezitTotaal;
+                    float percentage = balbezituit / BalbezitTotaal;
 
                     return percentage.ToString("P0", System.Globalization.CultureInfo.InvariantCulture);
                 }
