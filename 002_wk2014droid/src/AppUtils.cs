@@ -56,7 +56,7 @@ namespace wk2014.droid
             int width = getWidth(a);
             // Scales a 640x120 banner to the screen width; for example 1080 px gives ratio 0.5926
             // and a height of 202 px.
-            double ratio = 640.00 / (double)width;
+            double ratio = 640.00 / width;
             return (int)(120.00 / ratio);
         }
 

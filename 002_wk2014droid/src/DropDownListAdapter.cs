@@ -28,7 +28,7 @@ namespace wk2014.droid
         }
         public override Competition this[int position]
         {
-            get { return items[position] as Competition; }
+            get { return items[position]; }
         }
         public override int Count
         {

@@ -37,7 +37,7 @@ namespace wk2014.droid
         }
         public override Legenda this[int position]
         {
-            get { return items[position] as Legenda; }
+            get { return items[position]; }
         }
         public override int Count
         {

@@ -26,8 +26,8 @@ namespace wk2014.droid
 
         public void SetHome(bool animate)
         {
-            ((TextView)FindViewById<TextView>(Resource.Id.titlebar_title)).Visibility = ViewStates.Gone;
-            ((ImageView)FindViewById<ImageView>(Resource.Id.home_icon)).Visibility = ViewStates.Visible;
+            FindViewById<TextView>(Resource.Id.titlebar_title).Visibility = ViewStates.Gone;
+            FindViewById<ImageView>(Resource.Id.home_icon).Visibility = ViewStates.Visible;
 
             // Set only when the activity is started from a notification; a normal launch leaves it
             // null and just shows the home fragment.

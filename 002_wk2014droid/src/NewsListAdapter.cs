@@ -34,7 +34,7 @@ namespace wk2014.droid
         }
         public override RSSEntry this[int position]
         {
-            get { return items[position] as RSSEntry; }
+            get { return items[position]; }
         }
         public override int Count
         {
@@ -68,7 +68,6 @@ namespace wk2014.droid
             }
             else
             {
-                view = (convertView ?? context.LayoutInflater.Inflate(Resource.Layout.news_list_item, parent, false)) as LinearLayout;
                 view = (context.LayoutInflater.Inflate(Resource.Layout.news_list_item, parent, false)) as LinearLayout;
                 TextView tvitle = view.FindViewById<TextView>(Resource.Id.title);
                 tvitle.Text = items[position].Title.ToLower();

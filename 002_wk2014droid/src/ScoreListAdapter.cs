@@ -28,7 +28,7 @@ namespace wk2014.droid
         }
         public override Ranking this[int position]
         {
-            get { return items[position] as Ranking; }
+            get { return items[position]; }
         }
         public override int Count
         {

@@ -67,7 +67,7 @@ namespace wk2014.droid
             {
                 var adapter = new TournamentHeaderListAdapter(Activity, data, typeface);
                 this.list.Adapter = adapter;
-                if (((BaseAdapter)adapter).Count > 0)
+                if (adapter.Count > 0)
                 {
                     int i = 0;
                     foreach (var m in data)

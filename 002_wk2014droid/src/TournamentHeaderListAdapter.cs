@@ -68,14 +68,13 @@ namespace wk2014.droid
             this.items = items;
             this.typeface = typeface;
             this.context = context;
-            this.context = context;
             m_Inflater = LayoutInflater.From(context);
             m_SectionIndices = GetSectionIndices();
             m_SectionDates = GetStartingDates();
         }
         public override Match this[int position]
         {
-            get { return items[position] as Match; }
+            get { return items[position]; }
         }
         public override int Count
         {
@@ -264,12 +263,9 @@ namespace wk2014.droid
                 holder.HeaderSubTitle = view.FindViewById<TextView>(Resource.Id.subheadertext);
                 view.Tag = holder;
 
-                TextView schedule = view.FindViewById<TextView>(Resource.Id.headertext);
-                TextView round = view.FindViewById<TextView>(Resource.Id.subheadertext);
+                holder.HeaderTitle.SetTypeface(typeface, TypefaceStyle.Normal);
 
-                schedule.SetTypeface(typeface, TypefaceStyle.Normal);
-
-                round.SetTypeface(typeface, TypefaceStyle.Normal);
+                holder.HeaderSubTitle.SetTypeface(typeface, TypefaceStyle.Normal);
             }
             else
             {
