@@ -35,19 +35,19 @@ namespace wk2014.droid
             
         }
 
-        public static void setInstelling(Context t, string item, string waarde)
+        public static void setInstelling(Context context, string item, string waarde)
         {
             // Settings are stored as strings in the "wk2014" preferences file, shared with
             // getInstelling.
-            var prefs = t.GetSharedPreferences("wk2014", FileCreationMode.Append);
+            var prefs = context.GetSharedPreferences("wk2014", FileCreationMode.Append);
             var pref = prefs.Edit();
             pref.PutString(item, waarde);
             // Commit writes synchronously, so the value can be read back straight away.
             pref.Commit();
         }
-        public static string getInstelling(Context t, string item, string def)
+        public static string getInstelling(Context context, string item, string def)
         {
-            var prefs = t.GetSharedPreferences("wk2014", FileCreationMode.Append);
+            var prefs = context.GetSharedPreferences("wk2014", FileCreationMode.Append);
             return prefs.GetString(item, def);
         }
 

@@ -39,8 +39,8 @@ namespace wk2014.droid
             {
                 Speelstad speelstad = DataManager.GetSpeelstad(id);
 
-                ImageView flag = FindViewById(Resource.Id.imgStadion) as ImageView;
-                AppUtils.DownloadImage(this, flag, speelstad.AfbeeldingStadionUrl, true);
+                ImageView stadionImage = FindViewById(Resource.Id.imgStadion) as ImageView;
+                AppUtils.DownloadImage(this, stadionImage, speelstad.AfbeeldingStadionUrl, true);
 
                 TextView txtNaam = FindViewById(Resource.Id.label) as TextView;
                 txtNaam.Text = speelstad.Naam.ToLower();
@@ -68,10 +68,10 @@ namespace wk2014.droid
                 LinearLayout container = FindViewById(Resource.Id.container) as LinearLayout;
                 foreach (var item in speelstad.Data)
                 {
-                    LinearLayout j = LayoutInflater.Inflate(Resource.Layout.item_data, null, false) as LinearLayout;
+                    LinearLayout row = LayoutInflater.Inflate(Resource.Layout.item_data, null, false) as LinearLayout;
 
-                    TextView label = j.FindViewById(Resource.Id.label) as TextView;
-                    TextView value = j.FindViewById(Resource.Id.value) as TextView;
+                    TextView label = row.FindViewById(Resource.Id.label) as TextView;
+                    TextView value = row.FindViewById(Resource.Id.value) as TextView;
 
                     setFontTextView(label, tf);
                     setFontTextView(value, tf);
@@ -79,7 +79,7 @@ namespace wk2014.droid
                     label.Text = item.Key.ToLower();
                     value.Text = item.Value.ToLower();
 
-                    container.AddView(j);
+                    container.AddView(row);
                 }
 
             }

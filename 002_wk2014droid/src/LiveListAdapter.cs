@@ -138,7 +138,7 @@ namespace wk2014.droid
             {
                 ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(context, guestFlag, items[position].Deelnemer2.AfbeeldingUrl, true));
             }
-            // A score shows only once the match has left NotBegun; an empty score or a match not
+            // A score shows only once the match is no longer in Program; an empty score or a match not
             // yet begun shows "-".
             if (!String.IsNullOrEmpty(items[position].PuntenTeam1) && items[position].State != MatchState.Program)
             {

@@ -20,7 +20,7 @@ namespace wk2014.droid
 	public class MatchCenterPagerAdapter : PagerAdapter
 	{
 
-		protected Activity _a;
+		protected Activity activity;
 		protected List<MatchCenterSwipeItem> items;
 		protected Typeface typeface;
 		protected string compNumber;
@@ -49,7 +49,7 @@ namespace wk2014.droid
 		/// </summary>
 		public void setActivity(Activity a)
 		{
-			this._a = a;
+			this.activity = a;
 		}
 
 		public override Java.Lang.Object InstantiateItem(View container, int position)
@@ -57,7 +57,7 @@ namespace wk2014.droid
 			LayoutInflater inflater = (LayoutInflater)container.Context.GetSystemService(Context.LayoutInflaterService);
 			// Inflated without a parent, so the layout's root must be a LinearLayout or the cast
 			// yields null and the FindViewById calls fail.
-			LinearLayout r = inflater.Inflate(items [position].Resource, null, false) as LinearLayout;
+			LinearLayout page = inflater.Inflate(items [position].Resource, null, false) as LinearLayout;
 
 			// A Type other than the three handled values adds the inflated layout as it is, with
 			// no data bound.
@@ -66,23 +66,23 @@ namespace wk2014.droid
 			if (type == "program") {
 
 				List<WK2014.BL.Match> lstProgram = DataManager.GetMatchesCompetition(items[position].CompNumber, WK2014.MatchState.Program);
-				ListView scoreList = r.FindViewById<ListView>(Resource.Id.programList);
+				ListView scoreList = page.FindViewById<ListView>(Resource.Id.programList);
 				scoreList.ItemClick += (object sender, AdapterView.ItemClickEventArgs e) => {
 
-					Intent matchReport = new Intent(this._a, typeof(MatchReportSwipeActivity));
+					Intent matchReport = new Intent(this.activity, typeof(MatchReportSwipeActivity));
 					// The click index maps straight into lstProgram, so the list must hold no
 					// header rows or the position would be off by one.
 					matchReport.PutExtra("id", lstProgram[e.Position].WedstrijdNummer);
-					_a.StartActivity(matchReport);
+					activity.StartActivity(matchReport);
 				};
 
-				MatchListAdapter adapter = new MatchListAdapter(this._a, lstProgram, typeface);
+				MatchListAdapter adapter = new MatchListAdapter(this.activity, lstProgram, typeface);
 				scoreList.Adapter = adapter;
 				adapter.NotifyDataSetChanged();
 				scoreList.InvalidateViews();
 
-				LinearLayout programNoData = r.FindViewById<LinearLayout>(Resource.Id.programNoData);
-				TextView programNoData2 = r.FindViewById<TextView>(Resource.Id.programNoData2);
+				LinearLayout programNoData = page.FindViewById<LinearLayout>(Resource.Id.programNoData);
+				TextView programNoData2 = page.FindViewById<TextView>(Resource.Id.programNoData2);
 				programNoData2.SetTypeface(typeface, TypefaceStyle.Normal);
 				programNoData2.Text = WK2014.Extensions.Translate("matchcenter_geen_programma");
 				
@@ -103,20 +103,20 @@ namespace wk2014.droid
 			{
 
 				List<WK2014.BL.Ranking> lstScore = DataManager.GetRankingCompetition(items[position].CompNumber);
-				ListView scoreList = r.FindViewById<ListView>(Resource.Id.scoreList);
-				ScoreListAdapter adapter = new ScoreListAdapter(this._a, lstScore, typeface);
+				ListView scoreList = page.FindViewById<ListView>(Resource.Id.scoreList);
+				ScoreListAdapter adapter = new ScoreListAdapter(this.activity, lstScore, typeface);
 				scoreList.Adapter = adapter;
 				adapter.NotifyDataSetChanged();
 				scoreList.InvalidateViews();
 
 				// Zet headers
-				(r.FindViewById(Resource.Id.headergs) as TextView).SetTypeface(typeface, TypefaceStyle.Normal);
-				(r.FindViewById(Resource.Id.headerpt) as TextView).SetTypeface(typeface, TypefaceStyle.Normal);
-				(r.FindViewById(Resource.Id.headerdv) as TextView).SetTypeface(typeface, TypefaceStyle.Normal);
-				(r.FindViewById(Resource.Id.headerdt) as TextView).SetTypeface(typeface, TypefaceStyle.Normal);
+				(page.FindViewById(Resource.Id.headergs) as TextView).SetTypeface(typeface, TypefaceStyle.Normal);
+				(page.FindViewById(Resource.Id.headerpt) as TextView).SetTypeface(typeface, TypefaceStyle.Normal);
+				(page.FindViewById(Resource.Id.headerdv) as TextView).SetTypeface(typeface, TypefaceStyle.Normal);
+				(page.FindViewById(Resource.Id.headerdt) as TextView).SetTypeface(typeface, TypefaceStyle.Normal);
 
 				// Zet legenda
-				ListView legendaList = r.FindViewById(Resource.Id.footerListView) as ListView;
+				ListView legendaList = page.FindViewById(Resource.Id.footerListView) as ListView;
 				// Legend rows match the four header columns set just above; the explanatory texts
 				// are fixed here rather than translated.
 				List<Legenda> legItems = new List<Legenda>();
@@ -125,14 +125,14 @@ namespace wk2014.droid
 				legItems.Add(new Legenda() { Abbreviation = "dv", Value = "doelpunten voor" });
 				legItems.Add(new Legenda() { Abbreviation = "dt", Value = "doelpunten tegen" });
 
-				LegendaListAdapter footerAdapter = new LegendaListAdapter(this._a, legItems, typeface);
+				LegendaListAdapter footerAdapter = new LegendaListAdapter(this.activity, legItems, typeface);
 				legendaList.Adapter = footerAdapter;
 				footerAdapter.NotifyDataSetChanged();
 				legendaList.InvalidateViews();
 
-				LinearLayout scoreNoData = r.FindViewById<LinearLayout>(Resource.Id.scoreNoData);
-				LinearLayout scoreData = r.FindViewById<LinearLayout>(Resource.Id.scoreData);
-				TextView scoreNoData2 = r.FindViewById<TextView>(Resource.Id.scoreNoData2);
+				LinearLayout scoreNoData = page.FindViewById<LinearLayout>(Resource.Id.scoreNoData);
+				LinearLayout scoreData = page.FindViewById<LinearLayout>(Resource.Id.scoreData);
+				TextView scoreNoData2 = page.FindViewById<TextView>(Resource.Id.scoreNoData2);
 				scoreNoData2.SetTypeface(typeface, TypefaceStyle.Normal);
 				scoreNoData2.Text = WK2014.Extensions.Translate("matchcenter_geen_stand");
 
@@ -154,24 +154,24 @@ namespace wk2014.droid
 			{
 				
 				List<WK2014.BL.Match> lstResults = DataManager.GetMatchesCompetition(items[position].CompNumber, WK2014.MatchState.Result);
-				ListView scoreList = r.FindViewById<ListView>(Resource.Id.resultsList);
+				ListView scoreList = page.FindViewById<ListView>(Resource.Id.resultsList);
 				scoreList.ItemClick += (object sender, AdapterView.ItemClickEventArgs e) =>
 				{
 
-					Intent matchReport = new Intent(this._a, typeof(MatchReportSwipeActivity));
+					Intent matchReport = new Intent(this.activity, typeof(MatchReportSwipeActivity));
 					// Same rule as for fixtures: the clicked position indexes lstResults directly.
 					matchReport.PutExtra("id", lstResults[e.Position].WedstrijdNummer);
-					_a.StartActivity(matchReport);
+					activity.StartActivity(matchReport);
 				};
 
-				MatchListAdapter adapter = new MatchListAdapter(this._a, lstResults, typeface);
+				MatchListAdapter adapter = new MatchListAdapter(this.activity, lstResults, typeface);
 				scoreList.Adapter = adapter;
 				adapter.NotifyDataSetChanged();
 				scoreList.InvalidateViews();
 				scoreList.ChoiceMode = ChoiceMode.Single;
 
-				LinearLayout resultsNoData = r.FindViewById<LinearLayout>(Resource.Id.resultNoData);
-				TextView resultsNoData2 = r.FindViewById<TextView>(Resource.Id.resultsNoData2);
+				LinearLayout resultsNoData = page.FindViewById<LinearLayout>(Resource.Id.resultNoData);
+				TextView resultsNoData2 = page.FindViewById<TextView>(Resource.Id.resultsNoData2);
 				resultsNoData2.SetTypeface(typeface, TypefaceStyle.Normal);
 				resultsNoData2.Text = WK2014.Extensions.Translate("matchcenter_geen_uitslagen");
 
@@ -188,8 +188,8 @@ namespace wk2014.droid
 
 			}
 			
-			((ViewGroup)container).AddView(r);
-			return r;
+			((ViewGroup)container).AddView(page);
+			return page;
 		}
 
 		/// <summary>

@@ -203,39 +203,39 @@ namespace wk2014.droid
         {
             disableAll();
 
-            LinearLayout i = sender as LinearLayout;
+            LinearLayout tab = sender as LinearLayout;
 
-            activeTab = i;
+            activeTab = tab;
 
-            i.GetChildAt(1).Visibility = ViewStates.Visible;
+            tab.GetChildAt(1).Visibility = ViewStates.Visible;
 
-            TextView txt = i.GetChildAt(0) as TextView;
+            TextView txt = tab.GetChildAt(0) as TextView;
             txt.SetTextColor(context.Resources.GetColor(Resource.Color.orange));
 
             if (clicked)
             {
                 if (scoreTabVisible)
                 {
-                    if (i.Tag.ToString() == Enums.TabMatchCenter.Uitslagen.ToString())
+                    if (tab.Tag.ToString() == Enums.TabMatchCenter.Uitslagen.ToString())
                     {
                         pager.CurrentItem = 0;
                     }
-                    else if (i.Tag.ToString() == Enums.TabMatchCenter.Standen.ToString())
+                    else if (tab.Tag.ToString() == Enums.TabMatchCenter.Standen.ToString())
                     {
                         pager.CurrentItem = 1;
                     }
-                    else if (i.Tag.ToString() == Enums.TabMatchCenter.Programma.ToString())
+                    else if (tab.Tag.ToString() == Enums.TabMatchCenter.Programma.ToString())
                     {
                         pager.CurrentItem = 2;
                     }
                 }
                 else
                 {
-                    if (i.Tag.ToString() == Enums.TabMatchCenter.Uitslagen.ToString())
+                    if (tab.Tag.ToString() == Enums.TabMatchCenter.Uitslagen.ToString())
                     {
                         pager.CurrentItem = 0;
                     }
-                    else if (i.Tag.ToString() == Enums.TabMatchCenter.Programma.ToString())
+                    else if (tab.Tag.ToString() == Enums.TabMatchCenter.Programma.ToString())
                     {
                         pager.CurrentItem = 1;
                     }    

@@ -14,7 +14,7 @@ namespace wk2014.droid
 {
 	public class MatchReportPagerAdapter : PagerAdapter
 	{
-		protected Activity _a;
+		protected Activity activity;
 		
 		public override int Count {
 			get
@@ -34,7 +34,7 @@ namespace wk2014.droid
 		}
 		
 		public void setActivity (Activity a) {
-			_a = a;
+			activity = a;
 		}
 		
 		/// <summary>

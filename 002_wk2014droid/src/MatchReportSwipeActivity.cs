@@ -249,11 +249,11 @@ namespace wk2014.droid
 		
 		void onListScroll (object sender, AbsListView.ScrollEventArgs e) {	
 			ListView list = (sender as ListView);
-			View c = list.GetChildAt(0);
+			View firstRow = list.GetChildAt(0);
 			// Scroll offset of the list in pixels: first child's top edge plus rows above it times
 			// the first child's height. Example: FirstVisiblePosition 2, height 80, Top -30 gives
 			// 30 + 160 = 190. Rows of unequal height make this an estimate.
-			int scrolled = -c.Top + list.FirstVisiblePosition * c.Height;
+			int scrolled = -firstRow.Top + list.FirstVisiblePosition * firstRow.Height;
 			
 			// Pull-to-refresh is allowed only while the list is at its very top, so a downward
 			// drag inside a scrolled list scrolls it and does not start a refresh.

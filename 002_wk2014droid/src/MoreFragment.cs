@@ -68,22 +68,22 @@ namespace wk2014.droid
 				
 				Console.WriteLine(sender);
 
-				ListView sendr = sender as ListView;
+				ListView list = sender as ListView;
 
 				// GetChildAt takes an index among visible children, so the first visible position
 				// is subtracted from the adapter position.
-				LinearLayout llItem = sendr.GetChildAt (e.Position - sendr.FirstVisiblePosition) as LinearLayout;
-				TextView child = llItem.FindViewById (Resource.Id.txtStatus) as TextView;
+				LinearLayout llItem = list.GetChildAt (e.Position - list.FirstVisiblePosition) as LinearLayout;
+				TextView txtStatus = llItem.FindViewById (Resource.Id.txtStatus) as TextView;
 
 				// The shown "aan"/"uit" text is the toggle's state; the stored "pushenabled"
 				// setting is written to match after each tap.
-				if (child.Text == "aan") {
-					child.Text = "uit";
-					child.SetTextColor (context.Resources.GetColor(Resource.Color.opgewekteteen));
+				if (txtStatus.Text == "aan") {
+					txtStatus.Text = "uit";
+					txtStatus.SetTextColor (context.Resources.GetColor(Resource.Color.opgewekteteen));
 					AppUtils.setInstelling(context, "pushenabled", "false");
 				} else {
-					child.Text = "aan";
-					child.SetTextColor (context.Resources.GetColor(Resource.Color.nadruk));
+					txtStatus.Text = "aan";
+					txtStatus.SetTextColor (context.Resources.GetColor(Resource.Color.nadruk));
 					AppUtils.setInstelling(context, "pushenabled", "true");
 				}
 

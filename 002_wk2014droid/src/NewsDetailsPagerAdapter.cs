@@ -15,7 +15,7 @@ namespace wk2014.droid
     public class NewsDetailsPagerAdapter : PagerAdapter
     {
         protected List<RSSEntry> items;
-        protected Activity _a;
+        protected Activity activity;
 
         public override int Count { get {
                 if (items != null)
@@ -40,7 +40,7 @@ namespace wk2014.droid
         }
         public void setActivity(Activity a)
         {
-            _a = a;
+            activity = a;
         }
 
         public override Java.Lang.Object InstantiateItem(View container, int position)

@@ -54,25 +54,25 @@ namespace wk2014.droid
                 // The banner is sized to the screen width and the app's banner height.
                 LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(AppUtils.getWidth(context), AppUtils.getBannerHeight(context));
                 view = (context.LayoutInflater.Inflate(Resource.Layout.bannerlist_item, parent, false)) as LinearLayout;
-                WebView bnnview = view.FindViewById<WebView>(Resource.Id.bannerview);
-                bnnview.Settings.LoadWithOverviewMode = true;
-                bnnview.Settings.UseWideViewPort = true;
-                bnnview.Settings.JavaScriptEnabled = true;
-                bnnview.Settings.SetLayoutAlgorithm(Android.Webkit.WebSettings.LayoutAlgorithm.SingleColumn);
-                bnnview.LayoutParameters = layoutParams;
+                WebView bannerView = view.FindViewById<WebView>(Resource.Id.bannerview);
+                bannerView.Settings.LoadWithOverviewMode = true;
+                bannerView.Settings.UseWideViewPort = true;
+                bannerView.Settings.JavaScriptEnabled = true;
+                bannerView.Settings.SetLayoutAlgorithm(Android.Webkit.WebSettings.LayoutAlgorithm.SingleColumn);
+                bannerView.LayoutParameters = layoutParams;
 
-                bnnview.LoadDataWithBaseURL(null, banner, "text/html",
+                bannerView.LoadDataWithBaseURL(null, banner, "text/html",
                             "UTF-8", string.Empty);
-                bnnview.Visibility = ViewStates.Gone;
-                bnnview.Visibility = ViewStates.Visible;
+                bannerView.Visibility = ViewStates.Gone;
+                bannerView.Visibility = ViewStates.Visible;
             }
             else
             {
                 view = (context.LayoutInflater.Inflate(Resource.Layout.news_list_item, parent, false)) as LinearLayout;
-                TextView tvitle = view.FindViewById<TextView>(Resource.Id.title);
-                tvitle.Text = items[position].Title.ToLower();
+                TextView title = view.FindViewById<TextView>(Resource.Id.title);
+                title.Text = items[position].Title.ToLower();
                 
-                tvitle.SetTypeface(typeface, TypefaceStyle.Normal);
+                title.SetTypeface(typeface, TypefaceStyle.Normal);
                 TextView pubdate = view.FindViewById<TextView>(Resource.Id.publishdate);
                 pubdate.Text = items[position].Published.ToShortDateString();
                 pubdate.SetTypeface(typeface, TypefaceStyle.Normal);

@@ -15,7 +15,7 @@ namespace wk2014.droid
     public class NewsPagerAdapter : PagerAdapter
     {
         protected List<RSSEntry> items;
-        protected Activity _a;
+        protected Activity activity;
         protected Typeface typeface;
 
         public override int Count
@@ -31,7 +31,7 @@ namespace wk2014.droid
 
         public void setActivity(Activity a)
         {
-            _a = a;
+            activity = a;
         }
 
         public override bool IsViewFromObject(View view, Java.Lang.Object @object)
@@ -51,13 +51,13 @@ namespace wk2014.droid
 
             ImageView image = view.FindViewById<ImageView>(Resource.Id.news_item_image);
             if (!string.IsNullOrEmpty(entry.Image))
-                System.Threading.ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(_a, image, entry.Image, true));
+                System.Threading.ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(activity, image, entry.Image, true));
 
             view.Click += delegate
             {
-                Intent intent = new Intent(_a, typeof(NewsDetailActivity));
+                Intent intent = new Intent(activity, typeof(NewsDetailActivity));
                 intent.PutExtra("html", entry.Html);
-                _a.StartActivity(intent);
+                activity.StartActivity(intent);
             };
 
             ((ViewGroup)container).AddView(view);

@@ -70,10 +70,10 @@ namespace wk2014.droid
             LinearLayout container = FindViewById(Resource.Id.container) as LinearLayout;
             foreach (var item in deelnemer.Data)
             {
-                LinearLayout j = LayoutInflater.Inflate(Resource.Layout.item_data, null, false) as LinearLayout;
+                LinearLayout row = LayoutInflater.Inflate(Resource.Layout.item_data, null, false) as LinearLayout;
 
-                TextView label = j.FindViewById(Resource.Id.label) as TextView;
-                TextView value = j.FindViewById(Resource.Id.value) as TextView;
+                TextView label = row.FindViewById(Resource.Id.label) as TextView;
+                TextView value = row.FindViewById(Resource.Id.value) as TextView;
 
                 setFontTextView(label, tf);
                 setFontTextView(value, tf);
@@ -81,7 +81,7 @@ namespace wk2014.droid
                 label.Text = item.Key.ToLower();
                 value.Text = item.Value.ToLower();
 
-                container.AddView(j);
+                container.AddView(row);
             }
 
             

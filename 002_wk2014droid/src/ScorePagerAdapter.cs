@@ -15,7 +15,7 @@ namespace wk2014.droid
     public class ScorePagerAdapter : PagerAdapter
     {
         protected List<Match> items = new List<Match>();
-        protected Activity _a;
+        protected Activity activity;
         protected Typeface typeface;
 
         public Enums.TabHome tabIndex { get; set; }
@@ -32,7 +32,7 @@ namespace wk2014.droid
 
         public void setActivity(Activity a)
         {
-            _a = a;
+            activity = a;
         }
 
         public void setData(List<Match> items)
@@ -73,9 +73,9 @@ namespace wk2014.droid
 
         private void setFlag(ImageView flag, string url)
         {
-            flag.SetImageDrawable(_a.Resources.GetDrawable(Resource.Drawable.generic_flag));
+            flag.SetImageDrawable(activity.Resources.GetDrawable(Resource.Drawable.generic_flag));
             if (!string.IsNullOrEmpty(url))
-                System.Threading.ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(_a, flag, url, true));
+                System.Threading.ThreadPool.QueueUserWorkItem(o => AppUtils.DownloadImage(activity, flag, url, true));
         }
 
         public override int GetItemPosition(Java.Lang.Object @object)

@@ -148,27 +148,27 @@ namespace wk2014.droid
                 viewHolder = view.Tag as ViewHolder;
             }
 
-            WebView bnnview = view.FindViewById<WebView>(Resource.Id.bannerview);
+            WebView bannerView = view.FindViewById<WebView>(Resource.Id.bannerview);
             LinearLayout content = view.FindViewById<LinearLayout>(Resource.Id.listitem);
             // Rows are recycled, so every non-banner row must hide the banner content again.
             if (position == position_banner)
             {
                 LinearLayout.LayoutParams layoutParams = new LinearLayout.LayoutParams(AppUtils.getWidth(context), AppUtils.getBannerHeight(context));
-                bnnview.Settings.LoadWithOverviewMode = true;
-                bnnview.Settings.UseWideViewPort = true;
-                bnnview.Settings.JavaScriptEnabled = true;
-                bnnview.Settings.SetLayoutAlgorithm(Android.Webkit.WebSettings.LayoutAlgorithm.SingleColumn);
-                bnnview.LayoutParameters = layoutParams;
+                bannerView.Settings.LoadWithOverviewMode = true;
+                bannerView.Settings.UseWideViewPort = true;
+                bannerView.Settings.JavaScriptEnabled = true;
+                bannerView.Settings.SetLayoutAlgorithm(Android.Webkit.WebSettings.LayoutAlgorithm.SingleColumn);
+                bannerView.LayoutParameters = layoutParams;
 
-                bnnview.LoadDataWithBaseURL(null, banner, "text/html",
+                bannerView.LoadDataWithBaseURL(null, banner, "text/html",
                             "UTF-8", string.Empty);
-                bnnview.Visibility = ViewStates.Gone;
-                bnnview.Visibility = ViewStates.Visible;
+                bannerView.Visibility = ViewStates.Gone;
+                bannerView.Visibility = ViewStates.Visible;
                 content.Visibility = ViewStates.Visible;
                 // The banner must not take clicks or focus, so taps on the row still reach the
                 // list.
-                bnnview.Clickable = false;
-                bnnview.Focusable = false;
+                bannerView.Clickable = false;
+                bannerView.Focusable = false;
             }
             else
             {
