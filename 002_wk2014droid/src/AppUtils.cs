@@ -39,7 +39,7 @@ namespace wk2014.droid
         {
             // Settings are stored as strings in the "wk2014" preferences file, shared with
             // getInstelling.
-            var prefs = context.GetSharedPreferences("wk2014", FileCreationMode.Append);
+            var prefs = context.GetSharedPreferences(ApplicationSettings.PREFS_KEY, FileCreationMode.Append);
             var pref = prefs.Edit();
             pref.PutString(item, waarde);
             // Commit writes synchronously, so the value can be read back straight away.
@@ -47,7 +47,7 @@ namespace wk2014.droid
         }
         public static string getInstelling(Context context, string item, string def)
         {
-            var prefs = context.GetSharedPreferences("wk2014", FileCreationMode.Append);
+            var prefs = context.GetSharedPreferences(ApplicationSettings.PREFS_KEY, FileCreationMode.Append);
             return prefs.GetString(item, def);
         }
 

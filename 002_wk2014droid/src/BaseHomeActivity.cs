@@ -81,7 +81,7 @@ namespace wk2014.droid
 
 			// Translation animation on views is used only above API level 11; at 11 or below the
 			// menus are moved with layout margins instead.
-			oldPhone |= (int)Build.VERSION.SdkInt <= 11;
+			oldPhone |= Build.VERSION.SdkInt <= BuildVersionCodes.Honeycomb;
 
 			tf = Typeface.CreateFromAsset( Assets,"Baron Neue.otf");
 		}

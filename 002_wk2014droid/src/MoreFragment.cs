@@ -87,7 +87,7 @@ namespace wk2014.droid
 					AppUtils.setInstelling(context, "pushenabled", "true");
 				}
 
-			} else if (items [e.Position].Screentype == 15) {
+			} else if (items [e.Position].Type == WK2014.ScreenType.MELDPROBLEEM) {
 				/* Hack om mail te versturen via app */
 				Intent email = new Intent (Intent.ActionSend);
 				email.SetType ("text/plain");
@@ -100,7 +100,7 @@ namespace wk2014.droid
 														+ System.Environment.NewLine + "OS : " + Build.VERSION.Codename + " (" + Build.VERSION.SdkInt + ")" );
 				StartActivity (email);
 
-			} else if (items [e.Position].Screentype == 16) {
+			} else if (items [e.Position].Type == WK2014.ScreenType.WAARDEERAPP) {
 				/* Hack om te kunnen schrijven in playstore */
 				StartActivity(new Intent (Intent.ActionView, Android.Net.Uri.Parse (WK2014.Extensions.Translate("meer_waardeer_app_link_android"))));
 
