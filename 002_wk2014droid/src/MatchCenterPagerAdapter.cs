@@ -66,8 +66,8 @@ namespace wk2014.droid
 			if (type == "program") {
 
 				List<WK2014.BL.Match> lstProgram = DataManager.GetMatchesCompetition(items[position].CompNumber, WK2014.MatchState.Program);
-				ListView scoreList = page.FindViewById<ListView>(Resource.Id.programList);
-				scoreList.ItemClick += (object sender, AdapterView.ItemClickEventArgs e) => {
+				ListView programList = page.FindViewById<ListView>(Resource.Id.programList);
+				programList.ItemClick += (object sender, AdapterView.ItemClickEventArgs e) => {
 
 					Intent matchReport = new Intent(this.activity, typeof(MatchReportSwipeActivity));
 					// The click index maps straight into lstProgram, so the list must hold no
@@ -77,9 +77,9 @@ namespace wk2014.droid
 				};
 
 				MatchListAdapter adapter = new MatchListAdapter(this.activity, lstProgram, typeface);
-				scoreList.Adapter = adapter;
+				programList.Adapter = adapter;
 				adapter.NotifyDataSetChanged();
-				scoreList.InvalidateViews();
+				programList.InvalidateViews();
 
 				LinearLayout programNoData = page.FindViewById<LinearLayout>(Resource.Id.programNoData);
 				TextView programNoData2 = page.FindViewById<TextView>(Resource.Id.programNoData2);
@@ -90,13 +90,13 @@ namespace wk2014.droid
 				// instead; exactly one of the two is visible.
 				if (lstProgram.Count() != 0)
 				{
-					scoreList.Visibility = ViewStates.Visible;
+					programList.Visibility = ViewStates.Visible;
 					programNoData.Visibility = ViewStates.Gone;
 				}
 				else
 				{
 					programNoData.Visibility = ViewStates.Visible;
-					scoreList.Visibility = ViewStates.Gone;
+					programList.Visibility = ViewStates.Gone;
 				}
 			}
 			else if (type == "score")
@@ -154,8 +154,8 @@ namespace wk2014.droid
 			{
 				
 				List<WK2014.BL.Match> lstResults = DataManager.GetMatchesCompetition(items[position].CompNumber, WK2014.MatchState.Result);
-				ListView scoreList = page.FindViewById<ListView>(Resource.Id.resultsList);
-				scoreList.ItemClick += (object sender, AdapterView.ItemClickEventArgs e) =>
+				ListView resultsList = page.FindViewById<ListView>(Resource.Id.resultsList);
+				resultsList.ItemClick += (object sender, AdapterView.ItemClickEventArgs e) =>
 				{
 
 					Intent matchReport = new Intent(this.activity, typeof(MatchReportSwipeActivity));
@@ -165,10 +165,10 @@ namespace wk2014.droid
 				};
 
 				MatchListAdapter adapter = new MatchListAdapter(this.activity, lstResults, typeface);
-				scoreList.Adapter = adapter;
+				resultsList.Adapter = adapter;
 				adapter.NotifyDataSetChanged();
-				scoreList.InvalidateViews();
-				scoreList.ChoiceMode = ChoiceMode.Single;
+				resultsList.InvalidateViews();
+				resultsList.ChoiceMode = ChoiceMode.Single;
 
 				LinearLayout resultsNoData = page.FindViewById<LinearLayout>(Resource.Id.resultNoData);
 				TextView resultsNoData2 = page.FindViewById<TextView>(Resource.Id.resultsNoData2);
@@ -177,13 +177,13 @@ namespace wk2014.droid
 
 				if (lstResults.Count () != 0)
 				{
-					scoreList.Visibility = ViewStates.Visible;
+					resultsList.Visibility = ViewStates.Visible;
 					resultsNoData.Visibility = ViewStates.Gone;
 				}
 				else
 				{
 					resultsNoData.Visibility = ViewStates.Visible;
-					scoreList.Visibility = ViewStates.Gone;
+					resultsList.Visibility = ViewStates.Gone;
 				}
 
 			}
