@@ -62,7 +62,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J01_StartLoadsDataShowsTheBannerThenHome()
+        public void StartLoadsDataShowsTheBannerThenHome()
         {
             phone.Start();
             var banner = Until("SplashBanner");
@@ -80,7 +80,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J02_HomeShowsMatchesNewsVideosAndBanner()
+        public void HomeShowsMatchesNewsVideosAndBanner()
         {
             Home();
             var home = Run("screen");
@@ -104,7 +104,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J03_LeftMenuSwitchesScreenAndMarksTheRow()
+        public void LeftMenuSwitchesScreenAndMarksTheRow()
         {
             Home();
             Assert.Contains("analytics: appview Menu", Run("tap leftMenuButton"));
@@ -120,7 +120,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J04_LiveMenuShowsTodaysMatchesAndOpensTheReport()
+        public void LiveMenuShowsTodaysMatchesAndOpensTheReport()
         {
             Home();
             Assert.Contains("analytics: appview Live", Run("tap righMenuButton"));
@@ -132,7 +132,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J05_NewsListRefreshesAndOpensTheTappedEntry()
+        public void NewsListRefreshesAndOpensTheTappedEntry()
         {
             Home();
             Menu(1);
@@ -160,7 +160,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J06_MatchCenterPagesFollowCompetitionTabsAndSwipes()
+        public void MatchCenterPagesFollowCompetitionTabsAndSwipes()
         {
             Home();
             Assert.Contains("analytics: appview Matchcenter", Menu(2));
@@ -188,7 +188,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J07_ScheduleListsEveryMatchUnderDateHeadersAndOpensReports()
+        public void ScheduleListsEveryMatchUnderDateHeadersAndOpensReports()
         {
             Home();
             Assert.Contains("analytics: appview Speelschema", Menu(3));
@@ -200,7 +200,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J08_MatchReportShowsEveryPageOrItsNoDataText()
+        public void MatchReportShowsEveryPageOrItsNoDataText()
         {
             Home();
             Menu(3);
@@ -247,7 +247,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J09_HostCitiesOpenTheirDetails()
+        public void HostCitiesOpenTheirDetails()
         {
             Home();
             Assert.Contains("analytics: appview Speelsteden", Menu(4));
@@ -263,7 +263,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J10_ParticipantsOpenTheirDetails()
+        public void ParticipantsOpenTheirDetails()
         {
             Home();
             Assert.Contains("analytics: appview Deelnemers", Menu(5));
@@ -278,7 +278,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J11_PageMenusShowHtmlMoreListMailStoreAndPushToggle()
+        public void PageMenusShowHtmlMoreListMailStoreAndPushToggle()
         {
             Home();
             Assert.Contains("analytics: appview Pagina", Menu(10));
@@ -306,7 +306,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J12_WebScreensLoadTheirPageAndBackWalksTheHistory()
+        public void WebScreensLoadTheirPageAndBackWalksTheHistory()
         {
             Home();
             Menu(8);
@@ -321,7 +321,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J13_BackClosesMenusReturnsHomeAndLeavesTheApp()
+        public void BackClosesMenusReturnsHomeAndLeavesTheApp()
         {
             Home();
             Run("tap leftMenuButton");
@@ -338,7 +338,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J14_PushBecomesANotificationThatOpensTheMatchReport()
+        public void PushBecomesANotificationThatOpensTheMatchReport()
         {
             Assert.Contains("hub: registered", phone.Start() + Until("SplashBanner") + Run("tap btnDoorgaan"));
             Assert.Contains("notification: SellaVel WK2014: Goal voor Oranje!", Run("push 7 Goal voor Oranje!"));
@@ -352,7 +352,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J15_BackgroundUpdateShowsChangedServerData()
+        public void BackgroundUpdateShowsChangedServerData()
         {
             Home();
             var matchesFile = Path.Combine(ServerFixture.DataDir, "dws", "matches.json");
@@ -372,7 +372,7 @@ namespace WK2014.Tests
         }
 
         [Fact]
-        public void J16_ScreenSwitchesAndMenusSendTranslatedAppViews()
+        public void ScreenSwitchesAndMenusSendTranslatedAppViews()
         {
             Assert.Contains("analytics: appview Home", Home());
             Assert.Contains("analytics: appview Menu", Run("tap leftMenuButton"));
