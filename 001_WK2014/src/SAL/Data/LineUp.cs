@@ -62,8 +62,8 @@ namespace WK2014.SAL.Data
                     // example, 11 home starters and 10 away starters give 11 rows. The whole list
                     // then holds 1 + max(starters) + max(substitutes) rows: with 11/11 starters
                     // and 7/9 substitutes that is 1 + 11 + 9 = 21.
-                    int count = Thuis.Basisopstelling.Count > Uit.Basisopstelling.Count ? Thuis.Basisopstelling.Count : Uit.Basisopstelling.Count;
-                    for (int i = 0; i < count; i++)
+                    int startersCount = Thuis.Basisopstelling.Count > Uit.Basisopstelling.Count ? Thuis.Basisopstelling.Count : Uit.Basisopstelling.Count;
+                    for (int i = 0; i < startersCount; i++)
                     {
                         // A side with fewer entries is padded with a freshly constructed
                         // Basisopstelling or Basisopstelling2. Rows stay paired by index, and the
@@ -73,8 +73,8 @@ namespace WK2014.SAL.Data
                         rows.Add(new LineUpRow("matchreport_basisopstelling", bsHome.SpelerNaam, bsHome.Rugnummer, bsAway.SpelerNaam, bsAway.Rugnummer));
                     }
 
-                    int count2 = Thuis.Reservebank.Count > Uit.Reservebank.Count ? Thuis.Reservebank.Count : Uit.Reservebank.Count;
-                    for (int i = 0; i < count2; i++)
+                    int benchCount = Thuis.Reservebank.Count > Uit.Reservebank.Count ? Thuis.Reservebank.Count : Uit.Reservebank.Count;
+                    for (int i = 0; i < benchCount; i++)
                     {
                         // Substitutes are padded the same way as the starters, so home and away
                         // entries stay paired by index.
