@@ -121,22 +121,19 @@ namespace WK2014.BL.Managers
 
                     // Zet update event
                     args.Success = true;
-                    args.DataChanged = DataUpdated;
-                    // Als de data gewijzigd is, dan Cache legen
-                    if (DataUpdated)
-                        DataManager.ClearMemoryCache();
 
                 }
                 catch (Exception ex)
                 {
                     // Any exception skips the remaining tables. Tables already updated keep their
-                    // new data, so DataChanged still reports them and the memory cache is cleared.
+                    // new data, so DataChanged below still reports them and the cache is cleared.
                     Debug.WriteLine("[UpdateManager]-[Update] : [ERROR] -> " + ex.Message);
-                    args.DataChanged = DataUpdated;
                     args.Success = false;
-                    if (DataUpdated)
-                        DataManager.ClearMemoryCache();
                 }
+                args.DataChanged = DataUpdated;
+                // Als de data gewijzigd is, dan Cache legen
+                if (DataUpdated)
+                    DataManager.ClearMemoryCache();
                 // Handlers run while the lock is held and IsUpdating is still true.
                 UpdateFinished(null, args);
                 IsUpdating = false;
